@@ -1,0 +1,101 @@
+using UnityEngine;
+using TMPro;
+
+/// <summary>
+/// Ranged single-target unit. It picks the nearest enemy, including flyers, and keeps its longest
+/// range when moving in.
+/// </summary>
+public class 手枪兵:MainController
+{
+    public GameObject 目标;
+    
+
+     protected override void Start()
+    {
+        base.Start();
+    }
+
+    // Update is called once per frame
+    protected override void Update()
+    {
+        base.Update();
+    }
+    /// <summary>
+    /// Runs the bars first, then clamps. At zero health it starts the death animation, and 死亡 runs
+    /// one second later.
+    /// </summary>
+    public override void 护甲与血量()
+    {
+    //血量
+    生命值(当前血量, 初始血量);
+    //护甲
+    if(is护甲)
+    {
+        护甲(当前护甲, 初始护甲);
+    }
+    //死亡
+    if (当前护甲 <= 0f)
+    {
+        当前护甲 = 0f;
+    }
+
+    if (当前血量 <= 0f)
+    {
+        当前血量 = 0f;
+        // Pairs with the delayed 死亡 so the death animation has one second to play.
+        anim.SetBool("die", true);
+        Invoke("死亡", 1f);
+    }      
+    }
+
+    public override void 攻击()
+    {
+        if(敌方数组.Length != 0)
+        {
+            目标 = 找到最近的敌人(敌方数组);
+            if(目标 && 目标.GetComponent<MainController>().当前血量 > 0f)
+            {
+             // Faces the target before the skill, so the triggered animation plays toward it.
+             面向目标(目标);
+             技能1();
+            }
+            
+            if(目标)
+            {
+                // Moves within the largest entry of 当前攻击范围. The move takes 本轮是否执行了动作, so an attack
+                // already made this round can affect it.
+                移动至敌人(本轮是否执行了动作, 目标.transform.position , Mathf.Max(当前攻击范围), 当前移动速度);
+            }        
+             
+        }
+        
+    }
+
+    //技能1
+    public void 技能1()
+    {
+        if(技能距离判断(目标, 0, 当前攻击范围[0]) == false)
+        {
+            return;
+        }
+
+        // Fires only when the cooldown has run out and no other action was taken this round. The
+        // cooldown restarts when the animation is triggered, not when damage lands.
+        if(当前攻击间隔[0] <= 0 && 本轮是否执行了动作 == false)
+        {
+            anim.SetTrigger("技能1");
+            当前攻击间隔[0] = 初始攻击间隔[0];
+            本轮是否执行了动作 = true;
+        }
+    }
+
+    public void 技能1攻击()
+    {
+        // Damage comes from this separate call. It checks the target again because the target may
+        // have died after the trigger.
+        if(目标 && 目标.GetComponent<MainController>().当前血量 > 0f)
+        {
+            单体普通攻击(目标, 当前攻击力[0], 当前攻击范围[0], 击退力);
+        }
+    }
+}
