@@ -1,0 +1,48 @@
+// Stand-in for UnityEngine.AI: an agent with a path moves in the x-z plane toward its destination
+// at speed until within stoppingDistance. There is no baked navmesh: Raycast answers false.
+namespace UnityEngine.AI
+{
+    public struct NavMeshHit
+    {
+        public Vector3 position;
+        public float distance;
+        public bool hit;
+    }
+
+    public class NavMeshAgent : Behaviour
+    {
+        public float speed = 3.5f;
+        public float acceleration = 8f;
+        public float angularSpeed = 120f;
+        public float stoppingDistance;
+        public bool isStopped;
+        public bool hasPath;
+        public Vector3 destination;
+
+        public bool SetDestination(Vector3 target)
+        {
+            destination = target;
+            hasPath = true;
+            return true;
+        }
+        public void ResetPath() => hasPath = false;
+        public bool Raycast(Vector3 targetPosition, out NavMeshHit hit)
+        {
+            hit = new NavMeshHit { position = targetPosition };
+            return false;
+        }
+        public float remainingDistance => hasPath ? Flat(destination - transform.position).magnitude : 0f;
+
+        static Vector3 Flat(Vector3 v) => new Vector3(v.x, 0, v.z);
+
+        internal void Move(float dt)
+        {
+            if (!hasPath || isStopped) return;
+            Vector3 d = Flat(destination - transform.position);
+            float dist = d.magnitude;
+            if (dist <= stoppingDistance || dist < 1e-4f) return;
+            float step = System.Math.Min(speed * dt, dist - stoppingDistance);
+            transform.position += d / dist * step;
+        }
+    }
+}

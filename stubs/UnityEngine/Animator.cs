@@ -1,0 +1,75 @@
+// Stand-in for Unity's Animator, renderers and material property blocks: parameters are kept,
+// nothing is drawn. Animation events come from the host (trigger name, event function, time), as an
+// animation clip would deliver them: SetTrigger of such a trigger sends the event function to the
+// Animator's object after that time (scaled by speed).
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Animator : Behaviour
+    {
+        public float speed = 1f;
+        Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        Dictionary<string, int> ints = new Dictionary<string, int>();
+        Dictionary<string, float> floats = new Dictionary<string, float>();
+        /// <summary>Triggers set so far, in order.</summary>
+        public List<string> triggers = new List<string>();
+        List<(string trigger, string function, float time)> events = new List<(string, string, float)>();
+
+        /// <summary>Host side: what the trigger's clip would send, and when.</summary>
+        public void AddEvent(string trigger, string function, float time) => events.Add((trigger, function, time));
+
+        public void SetBool(string n, bool v) => bools[n] = v;
+        public bool GetBool(string n) => bools.TryGetValue(n, out bool v) && v;
+        public void SetInteger(string n, int v) => ints[n] = v;
+        public int GetInteger(string n) => ints.TryGetValue(n, out int v) ? v : 0;
+        public void SetFloat(string n, float v) => floats[n] = v;
+        public float GetFloat(string n) => floats.TryGetValue(n, out float v) ? v : 0f;
+        public void SetTrigger(string n)
+        {
+            triggers.Add(n);
+            if (triggers.Count > 64) triggers.RemoveAt(0);
+            foreach (var e in events)
+                if (e.trigger == n) Engine.AnimatorEvent(this, e.function, e.time);
+        }
+        public void ResetTrigger(string n) { }
+        public void Update(float deltaTime) { }
+    }
+
+    public class MaterialPropertyBlock
+    {
+        public Dictionary<string, Color> colors = new Dictionary<string, Color>();
+        public Dictionary<string, float> floats = new Dictionary<string, float>();
+        public void SetColor(string n, Color c) => colors[n] = c;
+        public void SetFloat(string n, float f) => floats[n] = f;
+        public Color GetColor(string n) => colors.TryGetValue(n, out Color c) ? c : default;
+        public float GetFloat(string n) => floats.TryGetValue(n, out float f) ? f : 0f;
+        public void Clear() { colors.Clear(); floats.Clear(); }
+    }
+
+    public class Renderer : Component
+    {
+        public int sortingOrder;
+        public bool enabled = true;
+        MaterialPropertyBlock block = new MaterialPropertyBlock();
+        public void SetPropertyBlock(MaterialPropertyBlock p)
+        {
+            block = new MaterialPropertyBlock();
+            foreach (var c in p.colors) block.colors[c.Key] = c.Value;
+            foreach (var f in p.floats) block.floats[f.Key] = f.Value;
+        }
+        public void GetPropertyBlock(MaterialPropertyBlock p)
+        {
+            p.Clear();
+            foreach (var c in block.colors) p.colors[c.Key] = c.Value;
+            foreach (var f in block.floats) p.floats[f.Key] = f.Value;
+        }
+    }
+    public class MeshRenderer : Renderer { }
+    public class SpriteRenderer : Renderer
+    {
+        public Color color = Color.white;
+        public Sprite sprite;
+    }
+}
+

@@ -1,0 +1,155 @@
+// Stand-in for UnityEngine.UI, UnityEngine.Events and UnityEngine.EventSystems: components that keep
+// what the scripts set (text, colours, sprites, options, listeners); nothing is drawn. The host
+// delivers pointer events (EventSystem.Deliver); there is no UI raycaster.
+using System;
+using System.Collections.Generic;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public class UnityEvent
+    {
+        List<UnityAction> listeners = new List<UnityAction>();
+        public void AddListener(UnityAction a) => listeners.Add(a);
+        public void RemoveAllListeners() => listeners.Clear();
+        public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
+    }
+    public class UnityEvent<T0>
+    {
+        List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> a) => listeners.Add(a);
+        public void RemoveAllListeners() => listeners.Clear();
+        public void Invoke(T0 arg) { foreach (UnityAction<T0> a in listeners.ToArray()) a(arg); }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    using UnityEngine.Events;
+
+    public class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+    }
+    public class Text : Graphic
+    {
+        public string text = "";
+        public int fontSize = 14;
+    }
+    public class Image : Graphic
+    {
+        public Sprite sprite;
+        public float fillAmount = 1f;
+    }
+    public class Canvas : Behaviour { }
+
+    public class Button : Behaviour
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+        public bool interactable = true;
+    }
+
+    public class InputField : Behaviour
+    {
+        public string text = "";
+        public Text textComponent;
+    }
+
+    public class Dropdown : Behaviour
+    {
+        public class OptionData
+        {
+            public string text;
+            public Sprite image;
+            public OptionData() { }
+            public OptionData(string text) { this.text = text; }
+        }
+        public class DropdownEvent : UnityEvent<int> { }
+
+        public List<OptionData> options = new List<OptionData>();
+        public Text captionText;
+        public DropdownEvent onValueChanged = new DropdownEvent();
+        int _value;
+        public int value
+        {
+            get => _value;
+            set
+            {
+                int v = Math.Max(0, Math.Min(value, options.Count - 1));
+                if (v == _value) return;
+                _value = v;
+                if (captionText != null && _value < options.Count) captionText.text = options[_value].text;
+                onValueChanged.Invoke(_value);
+            }
+        }
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class BaseEventData
+    {
+        public BaseEventData(EventSystem eventSystem) { }
+    }
+    public class PointerEventData : BaseEventData
+    {
+        public enum InputButton { Left, Right, Middle }
+        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+        public Vector2 position;
+        public InputButton button;
+        public GameObject pointerEnter, pointerPress;
+    }
+    public struct RaycastResult
+    {
+        public GameObject gameObject;
+    }
+
+    public interface IEventSystemHandler { }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+
+    public class EventSystem : Behaviour
+    {
+        static EventSystem currentValue;
+        public static EventSystem current
+        {
+            get => currentValue != null && currentValue ? currentValue : null;
+            set => currentValue = value;
+        }
+        bool overUI;
+
+        void Awake() { current = this; }
+
+        /// <summary>True only while the host delivers a pointer event to a UI object.</summary>
+        public bool IsPointerOverGameObject() => overUI;
+        public bool IsPointerOverGameObject(int pointerId) => overUI;
+        /// <summary>There is no UI raycaster: nothing is found.</summary>
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) => raycastResults.Clear();
+
+        /// <summary>Host side: a click on a UI object, as the EventSystem would deliver it: enter, down,
+        /// click (IPointerClickHandler components, then a Button's onClick), exit.</summary>
+        public static void Click(GameObject target)
+        {
+            EventSystem es = current;
+            if (es != null) es.overUI = true;
+            try
+            {
+                var data = new PointerEventData(es) { position = Input.mousePosition, pointerEnter = target, pointerPress = target };
+                foreach (var h in target.GetComponents<IPointerEnterHandler>()) Engine.Guard(() => h.OnPointerEnter(data));
+                foreach (var h in target.GetComponents<IPointerDownHandler>()) Engine.Guard(() => h.OnPointerDown(data));
+                foreach (var h in target.GetComponents<IPointerClickHandler>()) Engine.Guard(() => h.OnPointerClick(data));
+                UI.Button b = target.GetComponent<UI.Button>();
+                if (b != null && b.enabled && b.interactable) Engine.Guard(() => b.onClick.Invoke());
+                foreach (var h in target.GetComponents<IPointerExitHandler>()) Engine.Guard(() => h.OnPointerExit(data));
+            }
+            finally { if (es != null) es.overUI = false; }
+        }
+    }
+}
