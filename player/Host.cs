@@ -35,10 +35,14 @@ namespace Player
             Frame();
         }
 
+        /// <summary>One frame; a scene loaded at its end gets its first frame too, as in Unity, before any
+        /// further input.</summary>
         public static void Frame()
         {
+            int loads = UnityEngine.Engine.LoadCount;
             UnityEngine.Engine.Step(FrameTime);
             Input.EndFrame();
+            if (UnityEngine.Engine.LoadCount != loads) Frame();
         }
 
         public static void Wait(float seconds)

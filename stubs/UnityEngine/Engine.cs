@@ -38,6 +38,8 @@ namespace UnityEngine
         /// <summary>The host's scene builder: creates the named scene's objects.</summary>
         public static Action<string> SceneBuilder;
         public static bool QuitRequested;
+        /// <summary>Scenes loaded since the last Reset.</summary>
+        public static int LoadCount;
         internal static string activeScene = "";
 
         /// <summary>A fresh engine: no objects, assets, time, input or save folder state.</summary>
@@ -291,6 +293,7 @@ namespace UnityEngine
             objects.Clear(); invokes.Clear(); destroys.Clear(); coroutines.Clear(); animEvents.Clear(); contacts.Clear();
             EventSystem.current = null;
             activeScene = name;
+            LoadCount++;
             Build(() => SceneBuilder?.Invoke(name));
         }
 
