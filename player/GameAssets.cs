@@ -2,6 +2,7 @@
 // working form with blank placeholder art and sounds.
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Player
 {
@@ -13,6 +14,9 @@ namespace Player
             try
             {
                 Confs();
+                Units();
+                Cards();
+                Resources.Load<AudioConf>("GameConf/AudioConf").Sun = 阳光;
             }
             finally { UnityEngine.Engine.CreatingAssets = false; }
         }
@@ -22,6 +26,19 @@ namespace Player
             T a = ScriptableObject.CreateInstance<T>();
             Resources.Register(path, a);
             return a;
+        }
+
+        /// <summary>Card prefabs that scenes hand to their lists.</summary>
+        public static GameObject ASCard;
+
+        static void Cards()
+        {
+            ASCard = new GameObject("Card");
+            ASCard.AddComponent<Image>();
+            CardController card = ASCard.AddComponent<CardController>();
+            card.Picture = Ui.Image("Picture", ASCard.transform);
+            card.Price = Ui.Text("Price", ASCard.transform);
+            card.等级 = Ui.Image("等级", ASCard.transform).gameObject;
         }
 
         static AudioClip Clip(string name) => AudioClip.Create(name);
@@ -39,7 +56,6 @@ namespace Player
             }
             ac.EFAudio = new GameObject("EFAudio");
             ac.EFAudio.AddComponent<AudioSource>();
-            ac.Sun = new GameObject("Sun");
 
             GameManagerConf gm = Asset<GameManagerConf>("GameConf/GameManagerConf");
             gm.ASGameMode = "SandBox";

@@ -125,7 +125,8 @@ namespace Player
             var shown = Shown();
             if (int.TryParse(target, out int n)) return n >= 1 && n <= shown.Count ? shown[n - 1] : null;
             return shown.FirstOrDefault(g => g.name == target)
-                ?? UnityEngine.Engine.SceneObjects().FirstOrDefault(g => g.name == target && g.activeInHierarchy);
+                ?? UnityEngine.Engine.SceneObjects().FirstOrDefault(g => g.name == target && g.activeInHierarchy)
+                ?? shown.FirstOrDefault(g => g.GetComponent<Text>()?.text == target || g.GetComponent<Image>()?.sprite?.name == target);
         }
 
         public static string Look()

@@ -739,16 +739,13 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
         }
     }
 
-    /// <summary>
-    /// Despite its name, this method does not check is飞行系, unlike the nearest variant.
-    /// </summary>
     protected GameObject 找到最远非飞行的敌人(GameObject[] 影响数组) {
         if (影响数组.Length != 0) {
             GameObject 临时目标 = null;
             // Starts at 0, so with no live enemy the result is null and 当前敌人距离 is set to 0.
             float 临时距离 = 0;
             for (int i = 0; i < 影响数组.Length; i++) {
-                if (影响数组[i] && 影响数组[i].GetComponent<MainController>().当前血量 > 0) {
+                if (影响数组[i] && 影响数组[i].GetComponent<MainController>().当前血量 > 0 && !影响数组[i].GetComponent<MainController>().is飞行系) {
                     float 临时距离2 = (transform.position - 影响数组[i].transform.position).sqrMagnitude; //平方运算，效率高
                     if (临时距离 < 临时距离2) {
                         临时距离 = 临时距离2;

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.AI;
 
 /// <summary>
-/// Targets non-flying enemies, then faces them and moves towards them.
+/// Targets non-flying enemies, faces them, moves towards them and hits them with skill 1.
 /// </summary>
 public class 可达鸭 : MainController
 {
@@ -45,6 +45,7 @@ public class 可达鸭 : MainController
             if (目标 && 目标.GetComponent<MainController>().当前血量 > 0)
             {
                 面向目标(目标);
+                技能1();
             }
             if (目标)
                 移动至敌人(本轮是否执行了动作, 目标.transform.position, Mathf.Min(当前攻击范围), 当前移动速度);
@@ -71,7 +72,7 @@ public class 可达鸭 : MainController
         {
             if (目标.GetComponent<MainController>().当前血量 > 0)
             {
-
+                单体普通攻击(目标, 当前攻击力[0], 当前攻击范围[0], 击退力);
             }
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.AI: an agent with a path moves in the x-z plane toward its destination
-// at speed until within stoppingDistance. There is no baked navmesh: Raycast answers false.
+// at speed until just inside stoppingDistance. There is no baked navmesh: Raycast answers false.
 namespace UnityEngine.AI
 {
     public struct NavMeshHit
@@ -40,8 +40,9 @@ namespace UnityEngine.AI
             if (!hasPath || isStopped) return;
             Vector3 d = Flat(destination - transform.position);
             float dist = d.magnitude;
-            if (dist <= stoppingDistance || dist < 1e-4f) return;
-            float step = System.Math.Min(speed * dt, dist - stoppingDistance);
+            if (dist < stoppingDistance || dist < 1e-4f) return;
+            // It comes to rest just inside the stopping distance, as a braking agent does.
+            float step = System.Math.Min(speed * dt, dist - stoppingDistance + 0.01f);
             transform.position += d / dist * step;
         }
     }

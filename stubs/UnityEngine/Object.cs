@@ -209,7 +209,9 @@ namespace UnityEngine
                 {
                     foreach (FieldInfo fi in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
+#pragma warning disable SYSLIB0050
                         if (fi.IsLiteral || (fi.Attributes & FieldAttributes.NotSerialized) != 0) continue;
+#pragma warning restore SYSLIB0050
                         if (engine || fi.IsPublic || fi.IsDefined(typeof(SerializeField), true)) list.Add(fi);
                     }
                 }

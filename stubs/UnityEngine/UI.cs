@@ -115,7 +115,7 @@ namespace UnityEngine.EventSystems
     public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
     public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
 
-    public class EventSystem : Behaviour
+    public class EventSystem : MonoBehaviour
     {
         static EventSystem currentValue;
         public static EventSystem current
@@ -137,6 +137,14 @@ namespace UnityEngine.EventSystems
         /// click (IPointerClickHandler components, then a Button's onClick), exit.</summary>
         public static void Click(GameObject target)
         {
+            // As Unity's ExecuteEvents.ExecuteHierarchy: the click goes to the nearest object, from the
+            // target up, that handles it.
+            for (Transform t = target.transform; t != null; t = t.parent)
+                if (t.gameObject.GetComponent<IPointerClickHandler>() != null || t.gameObject.GetComponent<UI.Button>() != null)
+                {
+                    target = t.gameObject;
+                    break;
+                }
             EventSystem es = current;
             if (es != null) es.overUI = true;
             try
