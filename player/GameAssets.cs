@@ -28,6 +28,9 @@ namespace Player
             return a;
         }
 
+        /// <summary>The free-battle mode the GameManagerConf asset holds: SandBox, or Level for its current level.</summary>
+        public static string ASGameMode = "SandBox";
+
         /// <summary>Card prefabs that scenes hand to their lists.</summary>
         public static GameObject ASCard;
 
@@ -39,6 +42,15 @@ namespace Player
             card.Picture = Ui.Image("Picture", ASCard.transform);
             card.Price = Ui.Text("Price", ASCard.transform);
             card.等级 = Ui.Image("等级", ASCard.transform).gameObject;
+
+            GameObject reward = new GameObject("RewardCard");
+            reward.AddComponent<Image>();
+            RewardCardController rc = reward.AddComponent<RewardCardController>();
+            rc.nameText = Ui.Text("nameText", reward.transform);
+            rc.img = Ui.Image("img", reward.transform);
+            rc.Coin = Ui.Image("Coin", reward.transform, "金币").gameObject;
+            rc.Coin.SetActive(false);
+            Resources.Register("Card/CardPrefabs/RewardCard", reward);
         }
 
         static AudioClip Clip(string name) => AudioClip.Create(name);
@@ -58,8 +70,18 @@ namespace Player
             ac.EFAudio.AddComponent<AudioSource>();
 
             GameManagerConf gm = Asset<GameManagerConf>("GameConf/GameManagerConf");
-            gm.ASGameMode = "SandBox";
+            gm.ASGameMode = ASGameMode;
             gm.PVZGameMode = "Level";
+            Asset<AllStarLevel>("Level/TestLevel/TestLevel");
+            gm.currASLevel = Asset<AllStarLevel>("Level/AllStarLevel/Level1");
+            gm.currASLevel.level = 1;
+            gm.currASLevel.levelName = "第一关";
+            gm.currASLevel.MaxPrice = 1000;
+            gm.currASLevel.MaxRoleNum = 5;
+            gm.currASLevel.RoleNameList.AddRange(new[] { "土匪", "锤兵" });
+            gm.currASLevel.Pos.AddRange(new[] { new Vector3(6, 0, 0), new Vector3(8, 0, 3) });
+            gm.currASLevel.rewardRole.AddRange(new[] { "金币", "关卡", "寒冰射手", "橙色小推车" });
+            gm.currASLevel.rewardNum.AddRange(new[] { 100, 2, 1, 1 });
 
             Asset<PlayerConf>("PlayerConf/PlayerConf");
         }

@@ -160,7 +160,7 @@ namespace Player
             if (g.GetComponent<Dropdown>() is Dropdown dd)
                 parts.Add("[dropdown] " + string.Join(" | ", dd.options.Select((o, k) => k + ":" + o.text)));
             Text text = g.GetComponent<Text>();
-            if (text != null && text.text != "") parts.Add("\"" + text.text + "\"" + (text.color != Color.white ? " " + text.color : ""));
+            if (text != null) parts.Add("\"" + text.text + "\"" + (text.color != Color.white ? " " + text.color : ""));
             Image img = g.GetComponent<Image>();
             if (img != null && (img.sprite != null || img.color != Color.white || img.fillAmount < 1))
                 parts.Add("<" + (img.sprite != null ? img.sprite.name : "image") + ">" + (img.color != Color.white ? " " + img.color : "")

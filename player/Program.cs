@@ -10,7 +10,10 @@ namespace Player
         {
             string save = null;
             for (int i = 0; i + 1 < args.Length; i++)
+            {
                 if (args[i] == "--save") save = args[i + 1];
+                if (args[i] == "--as-mode") GameAssets.ASGameMode = args[i + 1];
+            }
             Host.Start(save);
             Console.WriteLine("commands: load SCENE | look | click N|NAME | tap X Y | type NAME TEXT | pick NAME I | axis NAME V | hold B | release B | wait S | quit");
             string line;

@@ -27,14 +27,18 @@ public class RewardCardController : MonoBehaviour, IPointerEnterHandler, IPointe
     }
     void 初始值() {
         RolePrefab = MenuController.Instance.RolePrefab;
-        // Only the two literal labels are special. Any other value is treated as a role prefab
-        // name.
+        // Only the two literal labels and the props are special. Any other value is treated as a
+        // role prefab name.
         if (rewardRole == "金币") {
             nameText.text = "金币" + rewardNum.ToString();
             Coin.SetActive(true);
         }
         else if (rewardRole == "关卡") {
             nameText.text = "关卡" + rewardNum.ToString();
+        }
+        else if (GameManager.Instance.GameConf.PropList.Contains(rewardRole)) {
+            // A prop has no role prefab, so it shows its name only.
+            nameText.text = rewardRole;
         }
         else {
             nameText.text = rewardRole;
