@@ -16,6 +16,7 @@ namespace Player
                 Confs();
                 Units();
                 Cards();
+                PVZAssets();
                 Resources.Load<AudioConf>("GameConf/AudioConf").Sun = 阳光;
             }
             finally { UnityEngine.Engine.CreatingAssets = false; }

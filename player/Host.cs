@@ -164,7 +164,13 @@ namespace Player
             Image img = g.GetComponent<Image>();
             if (img != null && (img.sprite != null || img.color != Color.white || img.fillAmount < 1))
                 parts.Add("<" + (img.sprite != null ? img.sprite.name : "image") + ">" + (img.color != Color.white ? " " + img.color : "")
-                    + (img.fillAmount < 1 ? $" fill={img.fillAmount:0.00}" : ""));
+                    + (img.fillAmount < 1 ? $" fill={Math.Max(0, img.fillAmount):0.00}" : ""));
+            SpriteRenderer sr = g.GetComponent<SpriteRenderer>();
+            if (sr != null && sr.sprite != null)
+            {
+                Vector3 p = g.transform.position;
+                parts.Add($"<{sr.sprite.name}> at ({p.x:0.0},{p.y:0.0},{p.z:0.0})" + (sr.color != Color.white ? " " + sr.color : ""));
+            }
             if (parts.Count == 0) return null;
             return g.name + ": " + string.Join(" ", parts);
         }

@@ -137,7 +137,7 @@ namespace Player
             Ui.Obj("影子", root.transform).SetActive(false);
 
             foreach (FieldInfo f in type.GetFields().Where(f => f.FieldType == typeof(GameObject) && f.Name.EndsWith("生成点")))
-                f.SetValue(root.GetComponent(type), Ui.Obj(f.Name, body, new Vector3(0.5f, 1, 0)));
+                f.SetValue(root.GetComponent(type), Ui.Obj(f.Name, body, new Vector3(0.5f, 0.5f, 0)));
             Resources.Register("Prefabs/角色/" + type.Name, root);
             return root;
         }

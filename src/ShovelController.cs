@@ -15,7 +15,13 @@ public class ShovelController : MonoBehaviour
 
     private void Update()
     {
-        
+        Click();
+    }
+    //选中铲子
+    public void ShovelObj()
+    {
+        // "铲子" is the name ClickGet treats as the shovel.
+        curObj = "铲子";
     }
 
     /// <summary>
