@@ -30,7 +30,7 @@ namespace Player
             one.wave1.Add(new Vector3(0, 2, 2));
             one.rewardRole.AddRange(new[] { "金币", "关卡" });
             one.rewardNum.AddRange(new[] { 50, 2 });
-            PVZLevel two = PVZLevelAsset("Level2", 2, "第2关", 5, 8, new[] { 20f, 35f });
+            PVZLevel two = PVZLevelAsset("Level2", 2, "第2关", 5, 7, new[] { 20f, 35f });
             two.normal1.Add(new Vector3(0, 1, 2));
             two.wave1.Add(new Vector3(0, 2, 3));
             two.wave2.AddRange(new[] { new Vector3(1, 1, 2), new Vector3(2, 1, 1) });

@@ -511,8 +511,11 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
                 break;
             case "PVZ":
                 // In PVZ the grid cell at GridIndex is freed so another plant can be placed there.
-                GridManager.instance.GridList[GridIndex].HavePlant = false;
-                GridManager.instance.GridList[GridIndex].Plant.Remove(this.gameObject);
+                // Only a placed plant stands in its cell; zombies keep GridIndex 0.
+                if (GridManager.instance.GridList[GridIndex].Plant.Contains(this.gameObject)) {
+                    GridManager.instance.GridList[GridIndex].HavePlant = false;
+                    GridManager.instance.GridList[GridIndex].Plant.Remove(this.gameObject);
+                }
                 break;
             default:
                 break;
@@ -540,7 +543,7 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
             case "全战":            
                 break;
             case "PVZ":
-                {
+                if (GridManager.instance.GridList[GridIndex].Plant.Contains(this.gameObject)) {
                     GridManager.instance.GridList[GridIndex].HavePlant = false;
                     GridManager.instance.GridList[GridIndex].Plant.Remove(this.gameObject);
                 }

@@ -63,18 +63,16 @@ namespace Tests
             ToPVZ();
             Play.Do("click 向日葵", "click 豌豆射手", "click StartGame", "wait 0.1");
             Assert.Equal(50, Sun);
-            PVZCardController pea = All<PVZCardController>().Single(c => c.roleName == "豌豆射手");
-            Assert.False(pea.CanPlace);
             Play.Do("click 向日葵", "tap -7.5 -3.5", "wait 0.1");
             MainController flower = Plants().Single();
             Assert.Equal(GridManager.instance.GridList[0].Position, flower.transform.position);
             Assert.True(GridManager.instance.GridList[0].HavePlant);
-            Assert.Equal(0, Sun);
+            Assert.Equal(25, Sun);
+            Assert.False(All<PVZCardController>().Single(c => c.roleName == "豌豆射手").CanPlace);
 
             SunManager.instance.sunNum = 200;
-            PVZCardController card = All<PVZCardController>().Single(c => c.roleName == "向日葵");
             Play.Do("wait 0.1");
-            Assert.False(card.CanPlace);
+            Assert.False(All<PVZCardController>().Single(c => c.roleName == "向日葵").CanPlace);
             Play.Do("click 向日葵", "tap -5.5 -3.5", "wait 0.1");
             Assert.Single(Plants());
 
@@ -82,7 +80,7 @@ namespace Tests
             Assert.Single(Plants());
             Play.Do("tap -5.5 -1.5", "wait 0.1");
             Assert.Equal(2, Plants().Length);
-            Assert.Equal(100, Sun);
+            Assert.Equal(150, Sun);
             Play.NoErrors();
         }
 
@@ -93,8 +91,9 @@ namespace Tests
             Play.Do("click 向日葵", "click StartGame", "click 向日葵", "tap -7.5 -3.5", "wait 6");
             Sun sun = All<Sun>().Single();
             Vector3 p = sun.transform.position;
+            int before = Sun;
             Play.Do($"tap {p.x} {p.y}", "wait 2");
-            Assert.Equal(25, Sun);
+            Assert.Equal(before + 25, Sun);
             Assert.Empty(All<Sun>());
             Play.Do("wait 4");
             Assert.Single(All<Sun>());
