@@ -17,6 +17,7 @@ namespace Player
                 Units();
                 Cards();
                 PVZAssets();
+                StoreAssets();
                 Resources.Load<AudioConf>("GameConf/AudioConf").Sun = 阳光;
             }
             finally { UnityEngine.Engine.CreatingAssets = false; }

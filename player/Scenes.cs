@@ -63,7 +63,6 @@ namespace Player
             Ui.Button("退出", canvas, menu.QuitGame);
         }
 
-        static void BuildStore() { var (mc, canvas) = Common(""); GameMenu(canvas); }
         static void Build图鉴() { var (mc, canvas) = Common("图鉴"); GameMenu(canvas); }
     }
 }
