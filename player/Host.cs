@@ -67,7 +67,7 @@ namespace Player
                     case "tap": Tap(float.Parse(w[1], ci), float.Parse(w[2], ci)); return "";
                     case "type": return Type(w[1], string.Join(" ", w.Skip(2)));
                     case "pick": return Pick(w[1], int.Parse(w[2]));
-                    case "axis": Input.SetAxis(w[1], float.Parse(w[2], ci)); return "";
+                    case "axis": Input.SetAxis(string.Join(" ", w.Skip(1).Take(w.Length - 2)), float.Parse(w[w.Length - 1], ci)); return "";
                     case "hold": Input.SetButton(Button(w[1]), true); return "";
                     case "release": Input.SetButton(Button(w[1]), false); return "";
                     case "wait": Wait(float.Parse(w[1], ci)); return "";

@@ -63,6 +63,15 @@ namespace Player
             Ui.Button("退出", canvas, menu.QuitGame);
         }
 
-        static void Build图鉴() { var (mc, canvas) = Common("图鉴"); GameMenu(canvas); }
+        /// <summary>The catalogue: one of every unit, standing in a row under "Role".</summary>
+        static void Build图鉴()
+        {
+            var (mc, canvas) = Common("图鉴");
+            Transform role = Ui.Obj("Role").transform;
+            int i = 0;
+            foreach (System.Type t in GameAssets.UnitTypes)
+                UnityEngine.Object.Instantiate(GameAssets.Prefabs[t.Name], new Vector3(-50 + 2 * i++, 0, 0), Quaternion.identity, role);
+            GameMenu(canvas);
+        }
     }
 }
