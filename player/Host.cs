@@ -103,7 +103,7 @@ namespace Player
         public static string Type(string name, string text)
         {
             GameObject g = Find(name);
-            Text t = g == null ? null : g.GetComponent<InputField>()?.textComponent ?? g.GetComponent<Text>() ?? g.GetComponentInChildren<Text>();
+            Text t = g?.GetComponentInChildren<Text>();
             if (t == null) return "no input field: " + name + "\n";
             t.text = text;
             return "";

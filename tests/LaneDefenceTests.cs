@@ -8,8 +8,7 @@ namespace Tests
 {
     public class LaneDefenceTests
     {
-        static T[] All<T>() => UnityEngine.Engine.SceneObjects().Where(g => g.activeInHierarchy)
-            .Select(g => g.GetComponent<T>()).Where(c => c != null).ToArray();
+        static T[] All<T>() => Play.All<T>();
         static MainController[] Plants() => All<MainController>().Where(u => u.tag == "红队").ToArray();
         static int Sun => SunManager.instance.sunNum;
 

@@ -26,6 +26,10 @@ namespace Tests
 
         public static GameObject Obj(string name) => UnityEngine.Engine.SceneObjects().FirstOrDefault(g => g.name == name);
 
+        /// <summary>The components of type T on active scene objects, in creation order.</summary>
+        public static T[] All<T>() => UnityEngine.Engine.SceneObjects().Where(g => g.activeInHierarchy)
+            .Select(g => g.GetComponent<T>()).Where(c => c != null).ToArray();
+
         public static void NoErrors() => Assert.Equal(0, UnityEngine.Engine.ExceptionCount);
     }
 }

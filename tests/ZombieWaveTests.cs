@@ -9,8 +9,7 @@ namespace Tests
 {
     public class ZombieWaveTests
     {
-        static T[] All<T>() => UnityEngine.Engine.SceneObjects().Where(g => g.activeInHierarchy)
-            .Select(g => g.GetComponent<T>()).Where(c => c != null).ToArray();
+        static T[] All<T>() => Play.All<T>();
         static MainController[] Team(string team) => All<MainController>().Where(u => u.tag == team).ToArray();
         static int Row(float y) => (int)((y + 5) / 2);
 

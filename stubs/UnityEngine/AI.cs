@@ -13,7 +13,6 @@ namespace UnityEngine.AI
     {
         public float speed = 3.5f;
         public float acceleration = 8f;
-        public float angularSpeed = 120f;
         public float stoppingDistance;
         public bool isStopped;
         public bool hasPath;
@@ -31,7 +30,6 @@ namespace UnityEngine.AI
             hit = new NavMeshHit { position = targetPosition };
             return false;
         }
-        public float remainingDistance => hasPath ? Flat(destination - transform.position).magnitude : 0f;
 
         static Vector3 Flat(Vector3 v) => new Vector3(v.x, 0, v.z);
 

@@ -11,28 +11,18 @@ namespace UnityEngine
         public float speed = 1f;
         Dictionary<string, bool> bools = new Dictionary<string, bool>();
         Dictionary<string, int> ints = new Dictionary<string, int>();
-        Dictionary<string, float> floats = new Dictionary<string, float>();
-        /// <summary>Triggers set so far, in order.</summary>
-        public List<string> triggers = new List<string>();
         List<(string trigger, string function, float time)> events = new List<(string, string, float)>();
 
         /// <summary>Host side: what the trigger's clip would send, and when.</summary>
         public void AddEvent(string trigger, string function, float time) => events.Add((trigger, function, time));
 
         public void SetBool(string n, bool v) => bools[n] = v;
-        public bool GetBool(string n) => bools.TryGetValue(n, out bool v) && v;
         public void SetInteger(string n, int v) => ints[n] = v;
-        public int GetInteger(string n) => ints.TryGetValue(n, out int v) ? v : 0;
-        public void SetFloat(string n, float v) => floats[n] = v;
-        public float GetFloat(string n) => floats.TryGetValue(n, out float v) ? v : 0f;
         public void SetTrigger(string n)
         {
-            triggers.Add(n);
-            if (triggers.Count > 64) triggers.RemoveAt(0);
             foreach (var e in events)
                 if (e.trigger == n) Engine.AnimatorEvent(this, e.function, e.time);
         }
-        public void ResetTrigger(string n) { }
         public void Update(float deltaTime) { }
     }
 
@@ -50,7 +40,6 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public int sortingOrder;
-        public bool enabled = true;
         MaterialPropertyBlock block = new MaterialPropertyBlock();
         public void SetPropertyBlock(MaterialPropertyBlock p)
         {

@@ -11,7 +11,6 @@ namespace UnityEngine
         public static float timeScale = 1f;
         public static float deltaTime;
         public static float time;
-        public static float unscaledDeltaTime => timeScale == 0 ? 0 : deltaTime / timeScale;
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -19,7 +18,6 @@ namespace UnityEngine
     {
         public Vector2 position;
         public TouchPhase phase;
-        public int fingerId;
     }
 
     /// <summary>Returns what the host set for this frame.</summary>
@@ -67,8 +65,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.Error.WriteLine(message);
-        public static void LogWarning(object message) => Console.Error.WriteLine(message);
-        public static void LogError(object message) => Console.Error.WriteLine(message);
     }
 
     public static class Application
@@ -98,7 +94,6 @@ namespace UnityEngine
             string prefix = folder.TrimEnd('/') + "/";
             return assets.Where(p => p.Key.StartsWith(prefix, StringComparison.Ordinal)).Select(p => p.Value).OfType<T>().ToArray();
         }
-        public static Object[] LoadAll(string folder) => LoadAll<Object>(folder);
     }
 
     public class Camera : Behaviour
@@ -107,7 +102,6 @@ namespace UnityEngine
         public static Camera main => Engine.SceneObjects()
             .Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
             .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
-        public float fieldOfView = 60f;
 
         /// <summary>Starts at the camera moved p.x along its right and p.y along its up (one screen unit is
         /// one world unit) and points along its forward.</summary>
@@ -122,13 +116,9 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
-        public float volume = 1f;
         /// <summary>Every clip played, in order (there is no sound device).</summary>
         public List<AudioClip> played = new List<AudioClip>();
         public void PlayOneShot(AudioClip c) => played.Add(c);
-        public void PlayOneShot(AudioClip c, float volumeScale) => played.Add(c);
-        public void Play() => played.Add(clip);
     }
 
     public class Sprite : Object

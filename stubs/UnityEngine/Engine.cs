@@ -114,7 +114,6 @@ namespace UnityEngine
                     foreach (Component c in g.components) StopCoroutines(c as MonoBehaviour);
             }
         }
-        internal static void Enabled(Behaviour b) { }
 
         // ---- frame ----
         public static void Step(float dt)
@@ -223,8 +222,6 @@ namespace UnityEngine
             invokes.Add(new PendingInvoke { owner = mb, method = method, due = Time.time + t });
         internal static void CancelInvokes(MonoBehaviour mb, string method) =>
             invokes.RemoveAll(i => i.owner == (object)mb && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour mb, string method) =>
-            invokes.Any(i => i.owner == (object)mb && i.method == method);
 
         internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {

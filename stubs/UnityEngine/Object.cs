@@ -34,11 +34,8 @@ namespace UnityEngine
             if (IsNull(obj)) return;
             Engine.ScheduleDestroy(obj, t);
         }
-        public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
-        public static void DontDestroyOnLoad(Object obj) { }
 
         public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, null, null, parent);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, position, rotation, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Clone(original, position, rotation, parent);
     }
@@ -102,8 +99,6 @@ namespace UnityEngine
             }
             return default;
         }
-        public bool CompareTag(string t) => tag == t;
-
         public void SetActive(bool value)
         {
             if (activeSelfValue == value) return;
@@ -111,14 +106,11 @@ namespace UnityEngine
             Engine.ActiveChanged(this, value);
         }
 
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-            => Messages.Send(this, methodName, value == null ? null : new[] { value });
-        public void SendMessage(string methodName, SendMessageOptions options) => Messages.Send(this, methodName, null);
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) => SendMessageUpwards(methodName, null, options);
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        /// <summary>This object, then each parent.</summary>
+        public void SendMessageUpwards(string methodName, SendMessageOptions options)
         {
             for (Transform t = transform; t != null; t = t.parentValue)
-                Messages.Send(t.gameObject, methodName, value == null ? null : new[] { value });
+                Messages.Send(t.gameObject, methodName, null);
         }
 
         /// <summary>Active scene objects only.</summary>
@@ -135,12 +127,7 @@ namespace UnityEngine
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
-        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
-        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-        public bool CompareTag(string t) => gameObject.tag == t;
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessage(methodName, value, options);
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) => gameObject.SendMessageUpwards(methodName, null, options);
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessageUpwards(methodName, value, options);
+        public void SendMessageUpwards(string methodName, SendMessageOptions options) => gameObject.SendMessageUpwards(methodName, options);
         internal virtual bool IsEnabled => true;
     }
 
@@ -150,9 +137,8 @@ namespace UnityEngine
         public bool enabled
         {
             get => _enabled;
-            set { if (_enabled == value) return; _enabled = value; if (value) Engine.Enabled(this); }
+            set => _enabled = value;
         }
-        public bool isActiveAndEnabled => _enabled && gameObject.activeInHierarchy;
         internal override bool IsEnabled => _enabled;
     }
 
@@ -165,17 +151,13 @@ namespace UnityEngine
     }
 
     public class WaitForFixedUpdate { }
-    public class YieldInstruction { }
 
     public class MonoBehaviour : Behaviour
     {
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time);
         public void CancelInvoke() => Engine.CancelInvokes(this, null);
-        public void CancelInvoke(string methodName) => Engine.CancelInvokes(this, methodName);
-        public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public void StopAllCoroutines() => Engine.StopCoroutines(this);
-        public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
         public static void print(object message) => Debug.Log(message);
     }
 

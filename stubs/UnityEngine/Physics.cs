@@ -16,7 +16,6 @@ namespace UnityEngine
         public Vector3 point;
         public float distance;
         public Collider collider;
-        public Transform transform => collider?.transform;
     }
 
     public struct Bounds
@@ -63,8 +62,6 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool useGravity = true;
-        public bool isKinematic;
-        public Vector3 velocity;
     }
 
     public static class Physics

@@ -27,7 +27,6 @@ namespace UnityEngine
         public Vector3 up => rot.Normalized() * Vector3.up;
 
         public Transform parent { get => parentValue; set => SetParent(value); }
-        public Transform root { get { Transform t = this; while (t.parentValue != null) t = t.parentValue; return t; } }
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public Transform Find(string n)
@@ -51,15 +50,6 @@ namespace UnityEngine
 
         public void Translate(Vector3 t) => localPosition += t;
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-        public void LookAt(Transform target) => LookAt(target.position);
-        public void LookAt(Vector3 worldPosition)
-        {
-            Vector3 d = (worldPosition - position).normalized;
-            if (d == Vector3.zero) return;
-            float yaw = Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg;
-            float pitch = -Mathf.Atan2(d.y, Mathf.Sqrt(d.x * d.x + d.z * d.z)) * Mathf.Rad2Deg;
-            rot = Quaternion.Euler(pitch, yaw, 0);
-        }
 
         internal IEnumerable<GameObject> SelfAndDescendants()
         {

@@ -14,14 +14,12 @@ namespace UnityEngine.Events
     {
         List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction a) => listeners.Add(a);
-        public void RemoveAllListeners() => listeners.Clear();
         public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
     }
     public class UnityEvent<T0>
     {
         List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> a) => listeners.Add(a);
-        public void RemoveAllListeners() => listeners.Clear();
         public void Invoke(T0 arg) { foreach (UnityAction<T0> a in listeners.ToArray()) a(arg); }
     }
 }
@@ -37,7 +35,6 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
     public class Image : Graphic
     {
@@ -53,20 +50,11 @@ namespace UnityEngine.UI
         public bool interactable = true;
     }
 
-    public class InputField : Behaviour
-    {
-        public string text = "";
-        public Text textComponent;
-    }
-
     public class Dropdown : Behaviour
     {
         public class OptionData
         {
             public string text;
-            public Sprite image;
-            public OptionData() { }
-            public OptionData(string text) { this.text = text; }
         }
         public class DropdownEvent : UnityEvent<int> { }
 
@@ -91,17 +79,10 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.EventSystems
 {
-    public class BaseEventData
+    public class PointerEventData
     {
-        public BaseEventData(EventSystem eventSystem) { }
-    }
-    public class PointerEventData : BaseEventData
-    {
-        public enum InputButton { Left, Right, Middle }
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+        public PointerEventData(EventSystem eventSystem) { }
         public Vector2 position;
-        public InputButton button;
-        public GameObject pointerEnter, pointerPress;
     }
     public struct RaycastResult
     {
@@ -111,7 +92,6 @@ namespace UnityEngine.EventSystems
     public interface IEventSystemHandler { }
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
     public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
     public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
 
@@ -129,7 +109,6 @@ namespace UnityEngine.EventSystems
 
         /// <summary>True only while the host delivers a pointer event to a UI object.</summary>
         public bool IsPointerOverGameObject() => overUI;
-        public bool IsPointerOverGameObject(int pointerId) => overUI;
         /// <summary>There is no UI raycaster: nothing is found.</summary>
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) => raycastResults.Clear();
 
@@ -149,7 +128,7 @@ namespace UnityEngine.EventSystems
             if (es != null) es.overUI = true;
             try
             {
-                var data = new PointerEventData(es) { position = Input.mousePosition, pointerEnter = target, pointerPress = target };
+                var data = new PointerEventData(es) { position = Input.mousePosition };
                 foreach (var h in target.GetComponents<IPointerEnterHandler>()) Engine.Guard(() => h.OnPointerEnter(data));
                 foreach (var h in target.GetComponents<IPointerDownHandler>()) Engine.Guard(() => h.OnPointerDown(data));
                 foreach (var h in target.GetComponents<IPointerClickHandler>()) Engine.Guard(() => h.OnPointerClick(data));
