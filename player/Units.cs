@@ -49,7 +49,6 @@ namespace Player
             冰冻子弹 = Bullet<冰冻子弹>("冰冻子弹");
             普通子弹 = Bullet<普通子弹>("普通子弹");
             爆炸子弹 = Bullet<爆炸子弹>("爆炸子弹");
-            Bullet<普通抛物线子弹>("普通抛物线子弹");
             Effect<Frozen>("冰冻特效");
             Effect<TimeStop>("时停特效");
             Effect<AttackIncrease>("攻击力增益特效");

@@ -254,17 +254,6 @@ namespace UnityEngine
                 foreach (DictionaryEntry e in dict) dst[e.Key] = Remap(e.Value, map, depth + 1);
                 return dst;
             }
-            if (v is Delegate d)
-            {
-                Delegate result = null;
-                foreach (Delegate part in d.GetInvocationList())
-                {
-                    Delegate n = part.Target is Object target && map.TryGetValue(target, out var nt)
-                        ? Delegate.CreateDelegate(t, nt, part.Method) : part;
-                    result = Delegate.Combine(result, n);
-                }
-                return result;
-            }
             if (t.IsClass && depth < 8 && (t.IsDefined(typeof(SerializableAttribute), false) || t.Assembly == typeof(Object).Assembly))
             {
                 object copy = Activator.CreateInstance(t, true);
