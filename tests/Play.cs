@@ -15,6 +15,7 @@ namespace Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            PoolManager.Instance.Clear(); // a fresh process starts with an empty pool
             Host.Start(dir);
             return dir;
         }
