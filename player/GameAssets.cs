@@ -2,7 +2,6 @@
 // working form with blank placeholder art and sounds.
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace Player
 {
@@ -38,16 +37,14 @@ namespace Player
 
         static void Cards()
         {
-            ASCard = new GameObject("Card");
-            ASCard.AddComponent<Image>();
-            CardController card = ASCard.AddComponent<CardController>();
+            CardController card = Ui.Card<CardController>("Card");
+            ASCard = card.gameObject;
             card.Picture = Ui.Image("Picture", ASCard.transform);
             card.Price = Ui.Text("Price", ASCard.transform);
             card.等级 = Ui.Image("等级", ASCard.transform).gameObject;
 
-            GameObject reward = new GameObject("RewardCard");
-            reward.AddComponent<Image>();
-            RewardCardController rc = reward.AddComponent<RewardCardController>();
+            RewardCardController rc = Ui.Card<RewardCardController>("RewardCard");
+            GameObject reward = rc.gameObject;
             rc.nameText = Ui.Text("nameText", reward.transform);
             rc.img = Ui.Image("img", reward.transform);
             rc.Coin = Ui.Image("Coin", reward.transform, "金币").gameObject;

@@ -139,22 +139,22 @@ namespace Player
             return sb.ToString();
         }
 
+        static string Xyz(Vector3 p) => $"({p.x:0.0},{p.y:0.0},{p.z:0.0})";
+
         static string Describe(GameObject g)
         {
             var parts = new List<string>();
             MainController unit = g.GetComponent<MainController>();
             if (unit != null)
             {
-                Vector3 p = g.transform.position;
-                parts.Add($"unit {g.name} team={g.tag} pos=({p.x:0.0},{p.y:0.0},{p.z:0.0}) hp={unit.当前血量:0.#}");
+                parts.Add($"unit {g.name} team={g.tag} pos={Xyz(g.transform.position)} hp={unit.当前血量:0.#}");
                 if (MenuController.Instance != null && MenuController.Instance.GameMode == "图鉴" && unit.role != null)
                     parts.Add("\"" + unit.role.roleName + ": " + unit.图鉴信息 + "\"");
             }
             Camera cam = g.GetComponent<Camera>();
             if (cam != null)
             {
-                Vector3 p = g.transform.position, e = g.transform.eulerAngles;
-                parts.Add($"camera pos=({p.x:0.0},{p.y:0.0},{p.z:0.0}) angles=({e.x:0.0},{e.y:0.0},{e.z:0.0})");
+                parts.Add($"camera pos={Xyz(g.transform.position)} angles={Xyz(g.transform.eulerAngles)}");
             }
             if (g.GetComponent<UnityEngine.UI.Button>() != null) parts.Add("[button]");
             if (g.GetComponent<Dropdown>() is Dropdown dd)
@@ -167,10 +167,7 @@ namespace Player
                     + (img.fillAmount < 1 ? $" fill={Math.Max(0, img.fillAmount):0.00}" : ""));
             SpriteRenderer sr = g.GetComponent<SpriteRenderer>();
             if (sr != null && sr.sprite != null)
-            {
-                Vector3 p = g.transform.position;
-                parts.Add($"<{sr.sprite.name}> at ({p.x:0.0},{p.y:0.0},{p.z:0.0})" + (sr.color != Color.white ? " " + sr.color : ""));
-            }
+                parts.Add($"<{sr.sprite.name}> at {Xyz(g.transform.position)}" + (sr.color != Color.white ? " " + sr.color : ""));
             if (parts.Count == 0) return null;
             return g.name + ": " + string.Join(" ", parts);
         }

@@ -1,7 +1,5 @@
 // Lane-defence assets: the levels under Level/PVZLevel, the picker and bar cards, and the lawn cart.
-using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace Player
 {
@@ -18,7 +16,7 @@ namespace Player
             l.startTime = startTime;
             l.gapTime = gapTime;
             l.waveTime.AddRange(waveTime);
-            foreach (string z in Zombies) l.RoleList.Add(Prefabs[z]);
+            foreach (string z in Zombies) l.RoleList.Add(Prefab(z));
             return l;
         }
 
@@ -40,28 +38,26 @@ namespace Player
             hidden.不启用 = true;
             Resources.Load<GameManagerConf>("GameConf/GameManagerConf").currPVZLevel = one;
 
-            PVZLevelCard = new GameObject("LevelCard");
-            PVZLevelCard.AddComponent<Image>();
-            PVZLevelCard.AddComponent<PVZLevelChooseCardController>().levelName = Ui.Text("levelName", PVZLevelCard.transform);
+            PVZLevelChooseCardController level = Ui.Card<PVZLevelChooseCardController>("LevelCard");
+            PVZLevelCard = level.gameObject;
+            level.levelName = Ui.Text("levelName", PVZLevelCard.transform);
 
-            GameObject bar = new GameObject("PVZCard");
-            bar.AddComponent<Image>();
-            PVZCardController card = bar.AddComponent<PVZCardController>();
+            PVZCardController card = Ui.Card<PVZCardController>("PVZCard");
+            GameObject bar = card.gameObject;
             card.Picture = Ui.Image("Picture", bar.transform);
             card.Price = Ui.Text("Price", bar.transform);
             card.SelectBottom = Ui.Image("SelectBottom", bar.transform);
             card.Deep = Ui.Image("Deep", bar.transform, "Deep");
             card.Mask = Ui.Image("Mask", bar.transform);
 
-            PlantChooseCard = new GameObject("PlantCard");
-            PlantChooseCard.AddComponent<Image>();
-            PlantChooseCardController choose = PlantChooseCard.AddComponent<PlantChooseCardController>();
+            PlantChooseCardController choose = Ui.Card<PlantChooseCardController>("PlantCard");
+            PlantChooseCard = choose.gameObject;
             choose.Picture = Ui.Image("Picture", PlantChooseCard.transform);
             choose.plantCard = bar;
 
-            ZombieCard = new GameObject("ZombieCard");
-            ZombieCard.AddComponent<Image>();
-            ZombieCard.AddComponent<ZombieChooseCardController>().Picture = Ui.Image("Picture", ZombieCard.transform);
+            ZombieChooseCardController zombie = Ui.Card<ZombieChooseCardController>("ZombieCard");
+            ZombieCard = zombie.gameObject;
+            zombie.Picture = Ui.Image("Picture", ZombieCard.transform);
 
             Car = new GameObject("橙色小推车");
             Car.AddComponent<PVZCar1>();

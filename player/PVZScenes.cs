@@ -48,7 +48,7 @@ namespace Player
             plants.Sv = svPlant;
             plants.SvContent = Ui.Obj("SvContent", svPlant.transform);
             plants.plantChooseCard = GameAssets.PlantChooseCard;
-            foreach (string p in GameAssets.Plants) plants.playerRoleList.Add(GameAssets.Prefabs[p]);
+            foreach (string p in GameAssets.Plants) plants.playerRoleList.Add(GameAssets.Prefab(p));
             GameObject svZombie = Ui.Obj("SVZombie", picker.transform);
             SVZombie zombies = svZombie.AddComponent<SVZombie>();
             zombies.Sv = svZombie;

@@ -39,8 +39,7 @@ namespace Player
         /// panel), speed and back buttons.</summary>
         static Menu GameMenu(Transform canvas)
         {
-            Menu menu = Ui.Add<Menu>("Menu", canvas);
-            menu.pauseMenu = Ui.Panel("暂停菜单", canvas, false);
+            Menu menu = MenuWithPausePanel(canvas);
             Ui.Button("暂停", canvas, menu.PauseGame);
             Ui.Button("继续", menu.pauseMenu.transform, menu.ResumeGame);
             Ui.Button("重新开始", menu.pauseMenu.transform, menu.RestartGame);
@@ -54,11 +53,18 @@ namespace Player
             return menu;
         }
 
+        /// <summary>The Menu component with its hidden pause panel.</summary>
+        static Menu MenuWithPausePanel(Transform canvas)
+        {
+            Menu menu = Ui.Add<Menu>("Menu", canvas);
+            menu.pauseMenu = Ui.Panel("暂停菜单", canvas, false);
+            return menu;
+        }
+
         static void BuildMenu()
         {
             var (mc, canvas) = Common("");
-            Menu menu = Ui.Add<Menu>("Menu", canvas);
-            menu.pauseMenu = Ui.Panel("暂停菜单", canvas, false);
+            Menu menu = MenuWithPausePanel(canvas);
             Ui.Button("开始游戏", canvas, menu.PlayGame);
             Ui.Button("退出", canvas, menu.QuitGame);
         }
@@ -70,7 +76,7 @@ namespace Player
             Transform role = Ui.Obj("Role").transform;
             int i = 0;
             foreach (System.Type t in GameAssets.UnitTypes)
-                UnityEngine.Object.Instantiate(GameAssets.Prefabs[t.Name], new Vector3(-50 + 2 * i++, 0, 0), Quaternion.identity, role);
+                UnityEngine.Object.Instantiate(GameAssets.Prefab(t.Name), new Vector3(-50 + 2 * i++, 0, 0), Quaternion.identity, role);
             GameMenu(canvas);
         }
     }

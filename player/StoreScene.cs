@@ -1,6 +1,5 @@
 // The shop scene (Store) and its data: roles for sale (RoleAbility.isStore) and props (StoreConf).
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace Player
 {
@@ -62,9 +61,8 @@ namespace Player
             Prop("金色小推车", 300, "橙色小推车");
             Prop("旧铲子", 10).不启用 = true;
 
-            StoreCard = new GameObject("StoreCard");
-            StoreCard.AddComponent<Image>();
-            StoreCardController card = StoreCard.AddComponent<StoreCardController>();
+            StoreCardController card = Ui.Card<StoreCardController>("StoreCard");
+            StoreCard = card.gameObject;
             card.Picture = Ui.Image("Picture", StoreCard.transform);
             card.Price = Ui.Text("Price", StoreCard.transform);
             card.bought = Ui.Image("bought", StoreCard.transform, "已购买").gameObject;

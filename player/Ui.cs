@@ -42,6 +42,14 @@ namespace Player
             return g;
         }
 
+        /// <summary>A card prefab: an Image to click on, with the card's script.</summary>
+        public static T Card<T>(string name) where T : Component
+        {
+            var g = new GameObject(name);
+            g.AddComponent<Image>();
+            return g.AddComponent<T>();
+        }
+
         /// <summary>An image with a blank placeholder sprite of that name.</summary>
         public static Image Image(string name, Transform parent, string sprite = null)
         {

@@ -13,7 +13,8 @@ namespace Player
 {
     public static partial class GameAssets
     {
-        public static readonly Dictionary<string, GameObject> Prefabs = new Dictionary<string, GameObject>();
+        /// <summary>The unit prefab of that class, as the scripts load it.</summary>
+        public static GameObject Prefab(string name) => Resources.Load<GameObject>("Prefabs/角色/" + name);
 
         static readonly string[] Shooters = { "豌豆射手", "寒冰射手", "双发豌豆射手", "双发寒冰射手" };
         static readonly string[] Ranged = { "松鼠射手", "妙蛙粽子", "骰子法师", "幽灵酱", "毒蝎枪手", "Kid", "马丁", "汤米的小直升机",
@@ -32,34 +33,28 @@ namespace Player
         };
 
         static GameObject 普通子弹, 冰冻子弹, 爆炸子弹, 阳光;
-        static readonly Dictionary<string, GameObject> Effects = new Dictionary<string, GameObject>();
-        static readonly Dictionary<string, GameObject> Drops = new Dictionary<string, GameObject>();
 
         public static Type[] UnitTypes => typeof(MainController).Assembly.GetTypes()
             .Where(t => t.IsSubclassOf(typeof(MainController)) && !t.IsAbstract).OrderBy(t => t.Name, StringComparer.Ordinal).ToArray();
 
         static void Units()
         {
-            Prefabs.Clear();
-            Effects.Clear();
-            Drops.Clear();
             foreach (RoleAbility.Rank r in Enum.GetValues(typeof(RoleAbility.Rank)))
                 if (r != RoleAbility.Rank.无等级) Resources.Register("Card/" + r, Sprite.Create(r.ToString()));
 
             冰冻子弹 = Bullet<冰冻子弹>("冰冻子弹");
             普通子弹 = Bullet<普通子弹>("普通子弹");
             爆炸子弹 = Bullet<爆炸子弹>("爆炸子弹");
-            Effect<Frozen>("冰冻特效");
+            冰冻子弹.GetComponent<BulletController>().特效预制体 = Effect<Frozen>("冰冻特效");
             Effect<TimeStop>("时停特效");
             Effect<AttackIncrease>("攻击力增益特效");
-            冰冻子弹.GetComponent<BulletController>().特效预制体 = Effects["冰冻特效"];
             DamageText();
-            foreach (string d in new[] { "僵尸头", "僵尸手", "路障", "铁桶" }) Drops[d] = DropPrefab(d);
+            foreach (string d in new[] { "僵尸头", "僵尸手", "路障", "铁桶" }) DropPrefab(d);
             阳光 = SunPrefab();
 
             Type[] types = UnitTypes;
-            for (int i = 0; i < types.Length; i++) Prefabs[types[i].Name] = UnitPrefab(types[i], Role(types[i].Name, i));
-            foreach (GameObject p in Prefabs.Values) Wire(p);
+            for (int i = 0; i < types.Length; i++) UnitPrefab(types[i], Role(types[i].Name, i));
+            foreach (Type t in types) Wire(Prefab(t.Name));
         }
 
         static RoleAbility Role(string name, int i)
@@ -100,7 +95,7 @@ namespace Player
             return r;
         }
 
-        static GameObject UnitPrefab(Type type, RoleAbility role)
+        static void UnitPrefab(Type type, RoleAbility role)
         {
             GameObject root = new GameObject(type.Name);
             ((MainController)root.AddComponent(type)).role = role;
@@ -138,7 +133,6 @@ namespace Player
             foreach (FieldInfo f in type.GetFields().Where(f => f.FieldType == typeof(GameObject) && f.Name.EndsWith("生成点")))
                 f.SetValue(root.GetComponent(type), Ui.Obj(f.Name, body, new Vector3(0.5f, 0.5f, 0)));
             Resources.Register("Prefabs/角色/" + type.Name, root);
-            return root;
         }
 
         /// <summary>The prefab fields a scene's inspector would set: bullets, summons, sun, effects and drops.</summary>
@@ -150,10 +144,10 @@ namespace Player
             var values = new Dictionary<string, GameObject>
             {
                 { "子弹", bullet }, { "子弹1", 普通子弹 }, { "子弹2", 普通子弹 }, { "阳光", 阳光 },
-                { "衍生物", Summons.TryGetValue(name, out string s) ? Prefabs[s] : null },
-                { "特效预制体", name == "迪奥" ? Effects["时停特效"] : name == "能量之标" ? Effects["攻击力增益特效"] : null },
-                { "头", Drops["僵尸头"] }, { "手", Drops["僵尸手"] },
-                { "帽子", name == "路障僵尸" ? Drops["路障"] : Drops["铁桶"] },
+                { "衍生物", Summons.TryGetValue(name, out string s) ? Prefab(s) : null },
+                { "特效预制体", name == "迪奥" ? Load("特效/时停特效") : name == "能量之标" ? Load("特效/攻击力增益特效") : null },
+                { "头", Load("掉落/僵尸头") }, { "手", Load("掉落/僵尸手") },
+                { "帽子", Load(name == "路障僵尸" ? "掉落/路障" : "掉落/铁桶") },
             };
             foreach (FieldInfo f in unit.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) && f.DeclaringType != typeof(MainController)))
                 if (values.TryGetValue(f.Name, out GameObject v) && v != null) f.SetValue(unit, v);
@@ -173,12 +167,14 @@ namespace Player
             return root;
         }
 
-        static void Effect<T>(string name) where T : TempEffect
+        static GameObject Load(string path) => Resources.Load<GameObject>("Prefabs/" + path);
+
+        static GameObject Effect<T>(string name) where T : TempEffect
         {
             GameObject root = new GameObject(name);
             root.AddComponent<T>();
             Resources.Register("Prefabs/特效/" + name, root);
-            Effects[name] = root;
+            return root;
         }
 
         static void DamageText()
@@ -190,13 +186,12 @@ namespace Player
             Resources.Register("Prefabs/特效/伤害", root);
         }
 
-        static GameObject DropPrefab(string name)
+        static void DropPrefab(string name)
         {
             GameObject root = new GameObject(name);
             root.AddComponent<Drop>();
             root.AddComponent<SpriteRenderer>().sprite = Sprite.Create(name);
             Resources.Register("Prefabs/掉落/" + name, root);
-            return root;
         }
 
         static GameObject SunPrefab()

@@ -39,7 +39,7 @@ namespace Tests
         /// <summary>A zombie entering the lawn as the spawner makes one.</summary>
         static MainController Zombie(string name, int row, float x)
         {
-            GameObject z = Object.Instantiate(GameAssets.Prefabs[name], new Vector3(x, -4 + 2 * row, 0), Quaternion.identity, PVZZombieController.Instance.transform);
+            GameObject z = Object.Instantiate(GameAssets.Prefab(name), new Vector3(x, -4 + 2 * row, 0), Quaternion.identity, PVZZombieController.Instance.transform);
             z.tag = "蓝队";
             Play.Do("wait 0.1");
             return z.GetComponent<MainController>();
