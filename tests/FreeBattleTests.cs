@@ -11,7 +11,6 @@ namespace Tests
             UnityEngine.Engine.SceneObjects().Select(g => g.GetComponent<MainController>())
                 .Where(u => u != null && u.gameObject.activeInHierarchy && (team == null || u.tag == team)).ToArray();
 
-        static string Text(string name) => Play.Obj(name).GetComponent<UnityEngine.UI.Text>().text;
 
         static void ToASLevel()
         {
@@ -24,8 +23,8 @@ namespace Tests
         {
             ToASLevel();
             Play.Do("click 土匪", "tap -5 0", "tap -5 3", "click 豌豆射手", "tap -8 1", "click 锤兵", "tap 5 0", "click 松鼠射手", "tap 8 2", "wait 0.1");
-            Assert.Equal("3", Text("红队人数"));
-            Assert.Equal("2", Text("蓝队人数"));
+            Assert.Equal("3", Play.Text("红队人数"));
+            Assert.Equal("2", Play.Text("蓝队人数"));
             Play.Do("click StartGame");
             Assert.False(Play.Obj("Sv").activeSelf);
             Assert.False(Play.Obj("关卡管理按钮").activeSelf);
@@ -50,14 +49,14 @@ namespace Tests
             Assert.Equal(2, Units("红队").Length);
             Assert.Single(Units("蓝队"));
             Assert.True(Units("蓝队")[0].transform.position.x >= 0);
-            Assert.Equal((2 * price).ToString(), Text("红队价格"));
-            Assert.Equal(price.ToString(), Text("蓝队价格"));
+            Assert.Equal((2 * price).ToString(), Play.Text("红队价格"));
+            Assert.Equal(price.ToString(), Play.Text("蓝队价格"));
 
             Play.Do("click 删除按钮");
             Assert.Equal(Color.green, Play.Obj("删除按钮").GetComponent<UnityEngine.UI.Image>().color);
             Play.Do("tap -5 0", "wait 0.1");
             Assert.Single(Units("红队"));
-            Assert.Equal(price.ToString(), Text("红队价格"));
+            Assert.Equal(price.ToString(), Play.Text("红队价格"));
             Play.NoErrors();
         }
 

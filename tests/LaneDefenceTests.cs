@@ -8,8 +8,7 @@ namespace Tests
 {
     public class LaneDefenceTests
     {
-        static T[] All<T>() => Play.All<T>();
-        static MainController[] Plants() => All<MainController>().Where(u => u.tag == "红队").ToArray();
+        static MainController[] Plants() => Play.All<MainController>().Where(u => u.tag == "红队").ToArray();
         static int Sun => SunManager.instance.sunNum;
 
         /// <summary>The PVZ scene of level 1, reached through the level picker, owning the given extra plants.</summary>
@@ -25,7 +24,7 @@ namespace Tests
         {
             Play.Start();
             Play.Do("load PVZLevel");
-            PVZLevelChooseCardController[] cards = All<PVZLevelChooseCardController>();
+            PVZLevelChooseCardController[] cards = Play.All<PVZLevelChooseCardController>();
             Assert.Equal(new[] { "第1关", "第2关" }, cards.Select(c => c.levelName.text));
             Assert.Equal(Color.gray, cards[1].GetComponent<Image>().color);
             Play.Do("click 第2关");
@@ -42,15 +41,15 @@ namespace Tests
         public void ChosenPlantsFillTheBarOnceEachUpToNine()
         {
             ToPVZ(GameAssets.Plants);
-            Assert.Equal(10, All<PlantChooseCardController>().Length);
-            Assert.Equal(new[] { "普通僵尸", "路障僵尸", "铁桶僵尸" }, All<ZombieChooseCardController>().Select(c => c.Picture.sprite.name));
-            foreach (PlantChooseCardController c in All<PlantChooseCardController>()) c.PlantSelected();
-            All<PlantChooseCardController>()[0].PlantSelected();
+            Assert.Equal(10, Play.All<PlantChooseCardController>().Length);
+            Assert.Equal(new[] { "普通僵尸", "路障僵尸", "铁桶僵尸" }, Play.All<ZombieChooseCardController>().Select(c => c.Picture.sprite.name));
+            foreach (PlantChooseCardController c in Play.All<PlantChooseCardController>()) c.PlantSelected();
+            Play.All<PlantChooseCardController>()[0].PlantSelected();
             Play.Do("wait 0.1");
-            Assert.Equal(9, All<PVZCardController>().Length);
+            Assert.Equal(9, Play.All<PVZCardController>().Length);
 
-            Play.Do("click " + (Host.Shown().IndexOf(All<PVZCardController>()[0].Picture.gameObject) + 1));
-            Assert.Equal(8, All<PVZCardController>().Length);
+            Play.Do("click " + (Host.Shown().IndexOf(Play.All<PVZCardController>()[0].Picture.gameObject) + 1));
+            Assert.Equal(8, Play.All<PVZCardController>().Length);
             Play.Do("click StartGame");
             Assert.False(Play.Obj("SV").activeSelf);
             Play.NoErrors();
@@ -67,11 +66,11 @@ namespace Tests
             Assert.Equal(GridManager.instance.GridList[0].Position, flower.transform.position);
             Assert.True(GridManager.instance.GridList[0].HavePlant);
             Assert.Equal(25, Sun);
-            Assert.False(All<PVZCardController>().Single(c => c.roleName == "豌豆射手").CanPlace);
+            Assert.False(Play.All<PVZCardController>().Single(c => c.roleName == "豌豆射手").CanPlace);
 
             SunManager.instance.sunNum = 200;
             Play.Do("wait 0.1");
-            Assert.False(All<PVZCardController>().Single(c => c.roleName == "向日葵").CanPlace);
+            Assert.False(Play.All<PVZCardController>().Single(c => c.roleName == "向日葵").CanPlace);
             Play.Do("click 向日葵", "tap -5.5 -3.5", "wait 0.1");
             Assert.Single(Plants());
 
@@ -88,16 +87,16 @@ namespace Tests
         {
             ToPVZ();
             Play.Do("click 向日葵", "click StartGame", "click 向日葵", "tap -7.5 -3.5", "wait 6");
-            Sun sun = All<Sun>().Single();
+            Sun sun = Play.All<Sun>().Single();
             Vector3 p = sun.transform.position;
             int before = Sun;
             Play.Do($"tap {p.x} {p.y}", "wait 2");
             Assert.Equal(before + 25, Sun);
-            Assert.Empty(All<Sun>());
+            Assert.Empty(Play.All<Sun>());
             Play.Do("wait 4");
-            Assert.Single(All<Sun>());
+            Assert.Single(Play.All<Sun>());
             Play.Do("click 铲子", "tap -8 -3", "wait 5.5");
-            Assert.Empty(All<Sun>());
+            Assert.Empty(Play.All<Sun>());
             Play.NoErrors();
         }
 
@@ -111,7 +110,7 @@ namespace Tests
             Assert.False(GridManager.instance.GridList[0].HavePlant);
 
             Play.Do("wait 6");
-            MainController zombie = All<MainController>().Single(u => u.tag == "蓝队");
+            MainController zombie = Play.All<MainController>().Single(u => u.tag == "蓝队");
             Vector3 z = zombie.transform.position;
             Play.Do($"tap {z.x} {z.y + 1}", "wait 0.1");
             Assert.True(zombie);

@@ -8,7 +8,6 @@ namespace Tests
 {
     public class LevelTests
     {
-        static string Text(string name) => Play.Obj(name).GetComponent<Text>().text;
         static int Units(string team) => GameObject.FindGameObjectsWithTag(team).Length;
 
         [Fact]
@@ -16,10 +15,10 @@ namespace Tests
         {
             string dir = Play.Start();
             Play.Do("click 开始游戏", "click 关卡管理按钮", "click 读取");
-            Assert.Equal("无存档", Text("DDCaption"));
-            Assert.Equal("没有存档哦~~", Text("提示Text"));
+            Assert.Equal("无存档", Play.Text("DDCaption"));
+            Assert.Equal("没有存档哦~~", Play.Text("提示Text"));
             Play.Do("type LevelName 甲", "click 保存");
-            Assert.Equal("请输入完整信息", Text("提示Text"));
+            Assert.Equal("请输入完整信息", Play.Text("提示Text"));
             Assert.False(File.Exists(Path.Combine(dir, "Game/AllStar/PlayerLevelSave.es3")));
 
             Play.Do("click 锤兵", "tap 5 0", "tap 6 3", "wait 0.1");
@@ -30,8 +29,8 @@ namespace Tests
 
             Play.Do("click 关卡管理按钮", "pick DD 0", "click 读取", "wait 0.1");
             Assert.Equal(2, Units("蓝队"));
-            Assert.Equal("4", Text("红队最大人数"));
-            Assert.Equal("300", Text("红队最大价格"));
+            Assert.Equal("4", Play.Text("红队最大人数"));
+            Assert.Equal("300", Play.Text("红队最大价格"));
 
             Play.Do("click 关卡管理按钮", "pick DD 1", "click 删除存档");
             Assert.Equal(new[] { "甲" }, AllStarGameManager.Instance.DD.options.Select(o => o.text));
@@ -39,7 +38,7 @@ namespace Tests
 
             Player.Host.Start(dir);
             Play.Do("click 开始游戏");
-            Assert.Equal("甲", Text("DDCaption"));
+            Assert.Equal("甲", Play.Text("DDCaption"));
             Play.NoErrors();
         }
 
@@ -47,7 +46,7 @@ namespace Tests
         {
             Play.Do("click 开始游戏", "click 豌豆射手", "tap -5 0", "tap -5 3", "tap -6 -2", "click 土匪", "tap -3 0", "wait 0.1", "click StartGame");
             for (int i = 0; i < 60 && !Play.Obj("EndUI").activeSelf; i++) Play.Do("wait 1");
-            Assert.Equal("游戏胜利", Text("EndText"));
+            Assert.Equal("游戏胜利", Play.Text("EndText"));
         }
 
         [Fact]

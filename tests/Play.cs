@@ -31,6 +31,8 @@ namespace Tests
         public static T[] All<T>() => UnityEngine.Engine.SceneObjects().Where(g => g.activeInHierarchy)
             .Select(g => g.GetComponent<T>()).Where(c => c != null).ToArray();
 
+        public static string Text(string name) => Obj(name).GetComponent<UnityEngine.UI.Text>().text;
+
         public static void NoErrors() => Assert.Equal(0, UnityEngine.Engine.ExceptionCount);
     }
 }

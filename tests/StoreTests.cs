@@ -10,7 +10,6 @@ namespace Tests
         static StoreCardController[] Cards() => UnityEngine.Engine.SceneObjects()
             .Select(g => g.GetComponent<StoreCardController>()).Where(c => c != null).ToArray();
         static StoreCardController Card(string name) => Cards().Single(c => c.Picture.sprite.name == name);
-        static string Text(string name) => Play.Obj(name).GetComponent<Text>().text;
 
         [Fact]
         public void CardsListRolesThenPropsCheapestFirstWithTheirStates()
@@ -27,7 +26,7 @@ namespace Tests
             Play.Do("click 土匪", "click 购买");
             Assert.False(Play.Obj("storeBuy").activeSelf);
             Play.Do("click 坚果墙");
-            Assert.Equal("商品名称:坚果墙\n\n坚果墙：商品介绍（占位）", Text("InfoText"));
+            Assert.Equal("商品名称:坚果墙\n\n坚果墙：商品介绍（占位）", Play.Text("InfoText"));
             Assert.Equal("坚果墙", Play.Obj("InfoPicture").GetComponent<Image>().sprite.name);
             Play.NoErrors();
         }
@@ -38,21 +37,21 @@ namespace Tests
             Play.Start();
             MenuController.Instance.SavePlayerMoney(120);
             Play.Do("load Store", "click 橙色小推车", "click 购买");
-            Assert.Equal("150", Text("confPriceText"));
+            Assert.Equal("150", Play.Text("confPriceText"));
             Play.Do("click 确认");
-            Assert.Equal("购买失败", Text("storeBuyEndText"));
+            Assert.Equal("购买失败", Play.Text("storeBuyEndText"));
             Assert.Equal(120, MenuController.Instance.playerconf.Money);
             Assert.Empty(MenuController.Instance.playerconf.PropList);
 
             Play.Do("click 确定", "click 寒冰射手", "click 购买", "click 确认");
-            Assert.Equal("购买成功", Text("storeBuyEndText"));
+            Assert.Equal("购买成功", Play.Text("storeBuyEndText"));
             PlayerConf saved = ES3.Load<PlayerConf>("Player", "Game/Player/PlayerConf.es3");
             Assert.Equal(20, saved.Money);
             Assert.Contains("寒冰射手", saved.RoleList);
             Play.Do("click 确定");
             Assert.True(Card("寒冰射手").bought.activeSelf);
             Assert.False(Card("双发豌豆射手").cantBuyMask.activeSelf);
-            Assert.Equal("20", Text("MoneyText"));
+            Assert.Equal("20", Play.Text("MoneyText"));
             Play.NoErrors();
         }
     }

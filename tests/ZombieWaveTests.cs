@@ -9,8 +9,7 @@ namespace Tests
 {
     public class ZombieWaveTests
     {
-        static T[] All<T>() => Play.All<T>();
-        static MainController[] Team(string team) => All<MainController>().Where(u => u.tag == team).ToArray();
+        static MainController[] Team(string team) => Play.All<MainController>().Where(u => u.tag == team).ToArray();
         static int Row(float y) => (int)((y + 5) / 2);
 
         /// <summary>Level 1 with the given plants chosen and plenty of sun; the spawner idle unless told otherwise.</summary>
@@ -30,7 +29,7 @@ namespace Tests
 
         static MainController Plant(string name, int column, int row)
         {
-            PVZCardController card = All<PVZCardController>().Single(c => c.roleName == name);
+            PVZCardController card = Play.All<PVZCardController>().Single(c => c.roleName == name);
             while (!card.CanPlace) Play.Do("wait 0.1");
             Play.Do("click " + (Host.Shown().IndexOf(card.Picture.gameObject) + 1), $"tap {-8 + 2 * column} {-4 + 2 * row}", "wait 0.1");
             return Team("红队").Single(u => u.GridIndex == row * 9 + column);
@@ -90,7 +89,7 @@ namespace Tests
             Assert.False(GridManager.instance.GridList[2 * 9 + 2].HavePlant);
             Assert.True(zombie.transform.position.x < 4);
 
-            string[] Drops() => All<global::Drop>().Select(d => d.name).ToArray();
+            string[] Drops() => Play.All<global::Drop>().Select(d => d.name).ToArray();
             zombie.当前血量 = zombie.初始血量 * 0.5f;
             Play.Do("wait 0.1");
             Assert.Equal(new[] { "路障" }, Drops());
@@ -159,7 +158,7 @@ namespace Tests
         public void ACartDrivesAlongItsRowWhenAZombieTouchesIt()
         {
             ToLawn(new string[0], true, "橙色小推车");
-            PVZCar1[] cars = All<PVZCar1>();
+            PVZCar1[] cars = Play.All<PVZCar1>();
             Assert.Equal(5, cars.Length);
             MainController first = Zombie("普通僵尸", 1, -7.5f);
             MainController second = Zombie("普通僵尸", 1, 3);
@@ -186,7 +185,7 @@ namespace Tests
             Assert.Equal(new[] { "金币50", "关卡2" }, UnityEngine.Engine.SceneObjects().Where(g => g.name == "nameText").Select(g => g.GetComponent<Text>().text));
             Assert.Equal(50, MenuController.Instance.Money);
             Play.Do("load PVZLevel");
-            Assert.Equal(Color.white, All<PVZLevelChooseCardController>()[1].GetComponent<Image>().color);
+            Assert.Equal(Color.white, Play.All<PVZLevelChooseCardController>()[1].GetComponent<Image>().color);
 
             Play.Do("click 第1关", "click StartGame", "wait 2");
             Assert.Equal("游戏胜利", Play.Obj("EndText").GetComponent<Text>().text);
