@@ -1,5 +1,5 @@
 // The free-battle scene (ASLevel): the field, the cameras, the card list, the team texts, the
-// level editor panel and the end, tip and reward panels.
+// level editor panel and the end, tip (with its close button) and reward panels.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -67,6 +67,8 @@ namespace Player
             Ui.Button("读取", editor.transform, gm.LoadLevel);
             Ui.Button("删除存档", editor.transform, gm.DeleteLevel);
             Ui.Button("关闭", editor.transform, () => gm.CloseUI(editor));
+            GameObject tip = mc.提示;
+            Ui.Button("关闭提示", tip.transform, () => gm.CloseUI(tip));
 
             GameObject sv = Ui.Obj("Sv", canvas);
             gm.Sv = sv;

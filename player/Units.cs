@@ -110,13 +110,14 @@ namespace Player
             Animator anim = player.AddComponent<Animator>();
             player.AddComponent<MeshRenderer>();
             player.AddComponent<Skill>();
-            // The Skill.cs events of each skill clip. 善逸 and 可达鸭 strike on their own; a double shooter's
-            // clip fires twice.
-            if (type.Name != "善逸" && type.Name != "可达鸭") anim.AddEvent("技能1", "触发技能1攻击", 0.2f);
-            if (type.Name.StartsWith("双发")) anim.AddEvent("技能1", "触发技能1攻击", 0.4f);
-            for (int s = 2; s <= 4; s++) anim.AddEvent("技能" + s, "触发技能" + s + "攻击", 0.2f);
-            anim.AddEvent("变身", "触发变身", 0.2f);
-            anim.AddEvent("战吼", "触发战吼", 0.2f);
+            // The Skill.cs events of each skill clip, a clip of one second. 善逸 and 可达鸭 strike on their own;
+            // a double shooter's clip fires twice.
+            const float clip = 1f;
+            if (type.Name != "善逸" && type.Name != "可达鸭") anim.AddEvent("技能1", "触发技能1攻击", 0.2f, clip);
+            if (type.Name.StartsWith("双发")) anim.AddEvent("技能1", "触发技能1攻击", 0.4f, clip);
+            for (int s = 2; s <= 4; s++) anim.AddEvent("技能" + s, "触发技能" + s + "攻击", 0.2f, clip);
+            anim.AddEvent("变身", "触发变身", 0.2f, clip);
+            anim.AddEvent("战吼", "触发战吼", 0.2f, clip);
             Ui.Obj("角色动画栏", body);
 
             Transform ui = Ui.Obj("角色UI栏", root.transform, new Vector3(0, 2.5f, 0)).transform;

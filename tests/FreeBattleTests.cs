@@ -82,7 +82,8 @@ namespace Tests
         static readonly string[] Summoners = { "汤米", "阿尼亚", "沙王", "小小怪", "孙悟空" };
         static readonly string[] Walls = { "坚果墙", "高坚果" };
 
-        /// <summary>Each kind, red, faces a blue 坚果墙 with a hurt red 坚果墙 beside it (walls never attack).</summary>
+        /// <summary>Each kind, red, faces a blue 坚果墙 with a hurt red 坚果墙 beside it (walls never attack);
+        /// a summoner's summons hit it too, and the mine blasts once.</summary>
         [Fact]
         public void EveryUnitKindDoesWhatItsClassDoes()
         {
@@ -100,10 +101,11 @@ namespace Tests
                 Play.Do("wait 8");
                 string what = name + ": " + (enemy ? enemy.当前血量.ToString() : "dead");
                 if (Summoners.Contains(name)) Assert.True(Units().Length > before, what);
-                else if (name == "向日葵") Assert.True(ally.当前血量 > 50, what);
+                if (name == "向日葵") Assert.True(ally.当前血量 > 50, what);
                 else if (name == "能量之标")
                     Assert.Contains(ally.transform.GetChild(0).GetChild(1).Cast<Transform>(), t => t.name == "攻击力增益特效(Clone)");
                 else if (Walls.Contains(name)) Assert.Equal(enemy.初始血量, enemy.当前血量);
+                else if (name == "土豆雷") Assert.Equal(enemy.初始血量 - unit.role.初始攻击力[0], enemy.当前血量);
                 else Assert.True(!enemy || enemy.当前血量 < enemy.初始血量, what);
                 Assert.True(UnityEngine.Engine.ExceptionCount == 0, what);
             }

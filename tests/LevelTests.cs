@@ -19,6 +19,8 @@ namespace Tests
             Assert.Equal("没有存档哦~~", Play.Text("提示Text"));
             Play.Do("type LevelName 甲", "click 保存");
             Assert.Equal("请输入完整信息", Play.Text("提示Text"));
+            Play.Do("click 关闭提示");
+            Assert.False(Play.Obj("提示").activeSelf);
             Assert.False(File.Exists(Path.Combine(dir, "Game/AllStar/PlayerLevelSave.es3")));
 
             Play.Do("click 锤兵", "tap 5 0", "tap 6 3", "wait 0.1");

@@ -128,18 +128,22 @@ namespace Tests
         }
 
         [Fact]
-        public void MinesCherriesAndChompersKillZombiesNutsOnlyStand()
+        public void AMineBlastsOnceCherriesAndChompersKillNutsOnlyStand()
         {
             ToLawn(new[] { "土豆雷", "樱桃炸弹", "大嘴花", "高坚果" });
             MainController mine = Plant("土豆雷", 2, 0);
             MainController chomper = Plant("大嘴花", 2, 4);
             MainController tall = Plant("高坚果", 2, 1);
             MainController a = Zombie("普通僵尸", 0, 0);
+            MainController a2 = Zombie("普通僵尸", 0, 0.5f);
             MainController b = Zombie("普通僵尸", 4, 4.5f);
             MainController c = Zombie("普通僵尸", 4, 9);
             Play.Do("wait 8");
             Assert.False(mine);
-            Assert.False(a);
+            float blast = Resources.Load<RoleAbility>("RoleAbility/土豆雷").初始攻击力[0];
+            Assert.Equal(a.初始血量 - blast, a.当前血量);
+            Assert.Equal(a2.初始血量 - blast, a2.当前血量);
+            a.当前血量 = a2.当前血量 = 0; // before they reach the house
             Assert.False(b);
             Assert.True(c);
             Assert.Equal(tall.初始血量, tall.当前血量);

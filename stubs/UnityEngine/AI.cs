@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.AI: an agent with a path moves in the x-z plane toward its destination
+// Stand-in for UnityEngine.AI: an agent stands on the navmesh, the top of the static ground (solid
+// colliders without a Rigidbody) below it, and with a path moves in the x-z plane toward its destination
 // at speed until just inside stoppingDistance. There is no baked navmesh: Raycast answers false.
 namespace UnityEngine.AI
 {
@@ -35,6 +36,10 @@ namespace UnityEngine.AI
 
         internal void Move(float dt)
         {
+            Vector3 p = transform.position;
+            if (Physics.Raycast(new Ray(new Vector3(p.x, p.y + 100, p.z), new Vector3(0, -1, 0)), out RaycastHit ground,
+                    c => !c.isTrigger && c.attachedRigidbody == null))
+                transform.position = new Vector3(p.x, ground.point.y, p.z);
             if (!hasPath || isStopped) return;
             Vector3 d = Flat(destination - transform.position);
             float dist = d.magnitude;

@@ -1,7 +1,9 @@
 // Stand-in for Unity's Animator, renderers and material property blocks: parameters are kept,
-// nothing is drawn. Animation events come from the host (trigger name, event function, time), as an
-// animation clip would deliver them: SetTrigger of such a trigger sends the event function to the
-// Animator's object after that time (scaled by speed).
+// nothing is drawn. Animation clips come from the host (trigger name, event function, time, clip
+// length), as an animation clip would deliver them: SetTrigger of such a trigger starts its clip, which
+// sends the event function to the Animator's object after that time and plays to its length (scaled by
+// speed). A trigger is one flag that one transition consumes: set again while its clip plays, it starts
+// nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -12,16 +14,26 @@ namespace UnityEngine
         Dictionary<string, bool> bools = new Dictionary<string, bool>();
         Dictionary<string, int> ints = new Dictionary<string, int>();
         List<(string trigger, string function, float time)> events = new List<(string, string, float)>();
+        Dictionary<string, float> clipLengths = new Dictionary<string, float>();
+        // A clone starts in the default state, with no clip playing.
+        [System.NonSerialized] internal List<string> playing = new List<string>();
 
-        /// <summary>Host side: what the trigger's clip would send, and when.</summary>
-        public void AddEvent(string trigger, string function, float time) => events.Add((trigger, function, time));
+        /// <summary>Host side: what the trigger's clip would send, and when, and the clip's length.</summary>
+        public void AddEvent(string trigger, string function, float time, float length)
+        {
+            events.Add((trigger, function, time));
+            clipLengths[trigger] = length;
+        }
 
         public void SetBool(string n, bool v) => bools[n] = v;
         public void SetInteger(string n, int v) => ints[n] = v;
         public void SetTrigger(string n)
         {
+            if (playing.Contains(n) || !clipLengths.TryGetValue(n, out float length)) return;
+            playing.Add(n);
             foreach (var e in events)
-                if (e.trigger == n) Engine.AnimatorEvent(this, e.function, e.time);
+                if (e.trigger == n) Engine.AnimatorEvent(this, n, e.function, e.time);
+            Engine.AnimatorEvent(this, n, null, length);
         }
         public void Update(float deltaTime) { }
     }

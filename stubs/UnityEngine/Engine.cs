@@ -16,7 +16,7 @@ namespace UnityEngine
     {
         class PendingInvoke { public MonoBehaviour owner; public string method; public float due; }
         class PendingDestroy { public Object target; public float due; }
-        class PendingEvent { public Animator animator; public string function; public float remaining; }
+        class PendingEvent { public Animator animator; public string trigger, function; public float remaining; }
 
         static List<GameObject> objects = new List<GameObject>();
         static List<Component> pendingAwake = new List<Component>();
@@ -157,7 +157,8 @@ namespace UnityEngine
                 e.remaining -= Time.deltaTime * e.animator.speed;
                 if (e.remaining > 0) continue;
                 animEvents.Remove(e);
-                if (e.animator.enabled) Messages.Send(e.animator.gameObject, e.function, null);
+                if (e.function == null) e.animator.playing.Remove(e.trigger); // the clip has ended
+                else if (e.animator.enabled) Messages.Send(e.animator.gameObject, e.function, null);
             }
 
             CallAll("LateUpdate");
@@ -237,8 +238,8 @@ namespace UnityEngine
             foreach (Coroutine c in coroutines) if (c.owner == (object)mb) c.done = true;
         }
 
-        internal static void AnimatorEvent(Animator a, string function, float time) =>
-            animEvents.Add(new PendingEvent { animator = a, function = function, remaining = time });
+        internal static void AnimatorEvent(Animator a, string trigger, string function, float time) =>
+            animEvents.Add(new PendingEvent { animator = a, trigger = trigger, function = function, remaining = time });
 
         // ---- destroy ----
         internal static void ScheduleDestroy(Object obj, float t) =>

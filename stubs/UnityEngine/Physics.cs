@@ -66,7 +66,9 @@ namespace UnityEngine
     public static class Physics
     {
         /// <summary>The nearest box hit by the ray.</summary>
-        public static bool Raycast(Ray ray, out RaycastHit hit)
+        public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, c => true);
+
+        internal static bool Raycast(Ray ray, out RaycastHit hit, System.Func<Collider, bool> which)
         {
             hit = default;
             float best = float.MaxValue;
@@ -75,7 +77,7 @@ namespace UnityEngine
                 if (!g.activeInHierarchy) continue;
                 foreach (Collider c in g.components.OfType<Collider>())
                 {
-                    if (c.destroyed || !c.enabled) continue;
+                    if (c.destroyed || !c.enabled || !which(c)) continue;
                     if (Hit(ray, c.bounds, out float d) && d < best)
                     {
                         best = d;
