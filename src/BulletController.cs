@@ -17,7 +17,7 @@ public class BulletController : MonoBehaviour
     protected float 攻击范围;
     public string 友方队名;
     public float 朝向;
-    private Vector3 坐标偏移;
+    private Vector3 坐标偏移 = new Vector3(0f, 1f, 0f);
     public Vector3 临时目标坐标;
     public Vector3 摄像机坐标;
     public Vector3 摄像机中心坐标;

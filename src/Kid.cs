@@ -56,7 +56,7 @@ public class Kid : MainController
                         技能1();
                     }
                     if (目标)
-                        移动至敌人(本轮是否执行了动作, 目标.transform.position, Mathf.Max(当前攻击范围), 当前移动速度);
+                        移动至敌人(本轮是否执行了动作, 目标.transform.position, Mathf.Min(当前攻击范围), 当前移动速度);
                 }
                 break;
             case "PVZ":

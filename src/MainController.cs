@@ -1138,7 +1138,11 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
         当前攻击范围 += 2f;
         GameObject[] 影响目标 = new GameObject[0];
         影响目标 = 找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360);
+        // Each target starts from the full values, so a dodge zeroes only its own hit.
+        float 原攻击力 = 当前攻击力, 原击退力 = 击退力;
         for (int i = 0; i < 影响目标.Length; i++) {
+            当前攻击力 = 原攻击力;
+            击退力 = 原击退力;
             // Ground area attacks skip flying units. The anti-air version below hits both.
             if (!影响目标[i].GetComponent<MainController>().is飞行系) {
                 if (Random.Range(0f, 1f) < 影响目标[i].GetComponent<MainController>().当前闪避率) {
@@ -1165,7 +1169,11 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
         当前攻击范围 += 3f;
         GameObject[] 影响目标 = new GameObject[0];
         影响目标 = 找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360);
+        // Each target starts from the full values, so a dodge zeroes only its own hit.
+        float 原攻击力 = 当前攻击力, 原击退力 = 击退力;
         for (int i = 0; i < 影响目标.Length; i++) {
+            当前攻击力 = 原攻击力;
+            击退力 = 原击退力;
             if (Random.Range(0f, 1f) < 影响目标[i].GetComponent<MainController>().当前闪避率) {
                 if (当前攻击力 != 0.1f) {
                     if (影响目标[i].GetComponent<MainController>().当前护甲 > 0 && 影响目标[i].GetComponent<MainController>().is护甲) {
@@ -1358,9 +1366,9 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
         GameObject[] 影响目标 = new GameObject[0];
         影响目标 = 找到范围内的角色(目标, 影响数组, 当前范围, true);
         for (int i = 0; i < 影响目标.Length; i++) {
-            // Like the buff, time-stop skips units with no real attack and lasts 2 seconds.
+            // Like the buff, time-stop skips units with no real attack; it lasts 时停秒数.
             if (影响目标[i] != gameObject && 影响目标[i].GetComponent<MainController>().当前攻击力.Length != 0 && 影响目标[i].GetComponent<MainController>().当前攻击力[0] > 0.1f) {
-                生成时停特效(影响目标[i], 2, 临时特效预制体, 3);
+                生成时停特效(影响目标[i], 时停秒数, 临时特效预制体, 3);
             }
         }
     }
@@ -1518,7 +1526,11 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
         当前攻击范围 += 3f;
         GameObject[] 影响目标 = new GameObject[0];
         影响目标 = PVZ找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360, 是否跨行, 向左);
+        // Each target starts from the full values, so a dodge zeroes only its own hit.
+        float 原攻击力 = 当前攻击力, 原击退力 = 击退力;
         for (int i = 0; i < 影响目标.Length; i++) {
+            当前攻击力 = 原攻击力;
+            击退力 = 原击退力;
             if (!影响目标[i].GetComponent<MainController>().is飞行系) {
                 if (Random.Range(0f, 1f) < 影响目标[i].GetComponent<MainController>().当前闪避率) {
                     if (当前攻击力 != 0.1f) {
@@ -1545,7 +1557,11 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
         当前攻击范围 += 3f;
         GameObject[] 影响目标 = new GameObject[0];
         影响目标 = PVZ找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360, 是否跨行, 向左);
+        // Each target starts from the full values, so a dodge zeroes only its own hit.
+        float 原攻击力 = 当前攻击力, 原击退力 = 击退力;
         for (int i = 0; i < 影响目标.Length; i++) {
+            当前攻击力 = 原攻击力;
+            击退力 = 原击退力;
             if (Random.Range(0f, 1f) < 影响目标[i].GetComponent<MainController>().当前闪避率) {
                 if (当前攻击力 != 0.1f) {
                     if (影响目标[i].GetComponent<MainController>().当前护甲 > 0 && 影响目标[i].GetComponent<MainController>().is护甲) {

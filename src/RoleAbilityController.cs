@@ -132,8 +132,8 @@ public class RoleAbilityController : MonoBehaviour
         初始buff3 = role.初始buff3;
 
         子弹爆炸范围1 = role.子弹爆炸范围1;
-        子弹爆炸范围2 = role.子弹爆炸范围1;
-        子弹爆炸范围3 = role.子弹爆炸范围1;
+        子弹爆炸范围2 = role.子弹爆炸范围2;
+        子弹爆炸范围3 = role.子弹爆炸范围3;
 
         //赋予等级1属性
         初始血量 = 初始血量1;

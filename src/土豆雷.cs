@@ -155,9 +155,8 @@ public class 土豆雷 : MainController
 
     void Up()
     {
-        // Once uping is true this can still fire again each time the interval runs out, playing
-        // the rise sound and trigger again.
-        if (当前攻击间隔[0] <= 0 && !本轮是否执行了动作)
+        // The mine rises once; after that uping keeps the rise sound and trigger from playing again.
+        if (当前攻击间隔[0] <= 0 && !本轮是否执行了动作 && !uping)
         {
             PlayAudio(GameManager.Instance.AudioConf.从土地里升起);
             anim.SetTrigger("up");

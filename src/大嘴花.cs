@@ -91,9 +91,9 @@ public class 大嘴花 : MainController
             case "全战":
                 if (!技能距离判断(目标, 0, 当前攻击范围[0]))
                     return;
-                // While eating, no new bite starts, even though this branch has no cooldown check;
-                // the cooldown is only waited on by Eat.
-                if (eating)
+                // While eating, or in the round Eat ends the meal, no new bite starts; the cooldown
+                // is only waited on by Eat.
+                if (eating || 本轮是否执行了动作)
                     return;
                 anim.SetTrigger("技能1");
                 // Resetting the cooldown here sets how long the eating state lasts; Eat only
@@ -105,7 +105,7 @@ public class 大嘴花 : MainController
             case "PVZ":
                 if (!技能距离判断(目标, 0, 当前攻击范围[0]))
                     return;
-                if (eating)
+                if (eating || 本轮是否执行了动作)
                     return;
                 anim.SetTrigger("技能1");
                 当前攻击间隔[0] = 初始攻击间隔[0];

@@ -61,9 +61,9 @@ public class 孙悟空 : MainController
 
             if (目标)
             {
-                // Approaches using the largest range, so it stops once the farther-reaching skill
-                // can hit.
-                移动至敌人(本轮是否执行了动作, 目标.transform.position, Mathf.Max(当前攻击范围), 当前移动速度);
+                // Approaches using the smallest range, so it stops where its skill, which checks
+                // 当前攻击范围[0], can hit.
+                移动至敌人(本轮是否执行了动作, 目标.transform.position, Mathf.Min(当前攻击范围), 当前移动速度);
             }
         }  
     }

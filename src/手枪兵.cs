@@ -2,7 +2,7 @@ using UnityEngine;
 using TMPro;
 
 /// <summary>
-/// Ranged single-target unit. It picks the nearest enemy, including flyers, and keeps its longest
+/// Ranged single-target unit. It picks the nearest enemy, including flyers, and closes to its shortest
 /// range when moving in.
 /// </summary>
 public class 手枪兵:MainController
@@ -62,9 +62,9 @@ public class 手枪兵:MainController
             
             if(目标)
             {
-                // Moves within the largest entry of 当前攻击范围. The move takes 本轮是否执行了动作, so an attack
+                // Moves within the smallest entry of 当前攻击范围. The move takes 本轮是否执行了动作, so an attack
                 // already made this round can affect it.
-                移动至敌人(本轮是否执行了动作, 目标.transform.position , Mathf.Max(当前攻击范围), 当前移动速度);
+                移动至敌人(本轮是否执行了动作, 目标.transform.position , Mathf.Min(当前攻击范围), 当前移动速度);
             }        
              
         }

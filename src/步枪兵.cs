@@ -3,7 +3,7 @@ using TMPro;
 
 /// <summary>
 /// Ranged single-target unit, the same as the pistol soldier. It targets any nearest enemy and
-/// closes to its largest range.
+/// closes to its shortest range.
 /// </summary>
 public class 步枪兵:MainController
 {
@@ -57,8 +57,8 @@ public class 步枪兵:MainController
             
             if(目标)
             {
-                // Uses Mathf.Max, so the unit stops at its longest reach rather than its shortest.
-                移动至敌人(本轮是否执行了动作, 目标.transform.position , Mathf.Max(当前攻击范围), 当前移动速度);
+                // Uses Mathf.Min, so the unit stops where the range its skill checks can reach.
+                移动至敌人(本轮是否执行了动作, 目标.transform.position , Mathf.Min(当前攻击范围), 当前移动速度);
             }        
              
         }

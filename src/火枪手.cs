@@ -52,7 +52,7 @@ public class 火枪手:MainController
             
             if(目标)
             {
-                移动至敌人(本轮是否执行了动作, 目标.transform.position , Mathf.Max(当前攻击范围), 当前移动速度);
+                移动至敌人(本轮是否执行了动作, 目标.transform.position , Mathf.Min(当前攻击范围), 当前移动速度);
             }        
              
         }

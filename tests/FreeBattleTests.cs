@@ -79,6 +79,55 @@ namespace Tests
             Assert.Equal(Color.green, cards.Single(c => c.role.roleName == "土匪").GetComponent<UnityEngine.UI.Image>().color);
         }
 
+        /// <summary>An area hit (the mine's ground blast, the cherry's anti-air one) spares only the target that dodges.</summary>
+        [Fact]
+        public void AnAreaHitSparesOnlyTheTargetThatDodges()
+        {
+            foreach (string name in new[] { "土豆雷", "樱桃炸弹" })
+            {
+                ToASLevel();
+                Play.Do("click " + name, "tap -2 0", "click 坚果墙", "tap 2 0", "tap 2 1", "wait 0.1");
+                MainController[] walls = Units("蓝队");
+                walls[0].当前闪避率 = 0; // never hit
+                Play.Do("click StartGame", "wait 8");
+                Assert.Equal(walls[0].初始血量, walls[0].当前血量);
+                Assert.True(!walls[1] || walls[1].当前血量 < walls[1].初始血量, name);
+            }
+        }
+
+        /// <summary>Units whose skill checks their first range close to it, though their second range is longer.</summary>
+        [Fact]
+        public void RangedUnitsCloseToTheRangeTheirSkillChecks()
+        {
+            foreach (string name in new[] { "妙蛙粽子", "孙悟空", "小小怪", "手枪兵", "步枪兵", "火枪手" })
+            {
+                ToASLevel();
+                Resources.Load<RoleAbility>("RoleAbility/" + name).初始攻击范围 = new[] { 8f, 20f };
+                Play.Do("click " + name, "tap -9 0", "click 坚果墙", "tap 9 0", "wait 0.1");
+                MainController wall = Units("蓝队").Single();
+                Play.Do("click StartGame", "wait 8");
+                Assert.True(!wall || wall.当前血量 < wall.初始血量, name);
+            }
+        }
+
+        [Fact]
+        public void AChomperTakesNoNewBiteTheRoundItsMealEnds()
+        {
+            ToASLevel();
+            Play.Do("click 大嘴花", "tap -2 0", "click 坚果墙", "tap 2 0", "tap 2 1", "wait 0.1");
+            大嘴花 chomper = (大嘴花)Units("红队").Single();
+            MainController[] walls = Units("蓝队");
+            Play.Do("click StartGame");
+            bool rested = false;
+            for (float t = 0; t < 8 && walls[1]; t += Host.FrameTime)
+            {
+                Host.Frame();
+                rested |= !walls[0] && walls[1] && !chomper.eating;
+            }
+            Assert.False(walls[1]);
+            Assert.True(rested);
+        }
+
         static readonly string[] Summoners = { "汤米", "阿尼亚", "沙王", "小小怪", "孙悟空" };
         static readonly string[] Walls = { "坚果墙", "高坚果" };
 

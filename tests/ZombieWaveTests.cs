@@ -128,7 +128,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AMineBlastsOnceCherriesAndChompersKillNutsOnlyStand()
+        public void AMineBlastsOnceCherriesAndChompersKillNutsOnlyStandAndOnlyWhoDodgesIsSpared()
         {
             ToLawn(new[] { "土豆雷", "樱桃炸弹", "大嘴花", "高坚果" });
             MainController mine = Plant("土豆雷", 2, 0);
@@ -136,12 +136,13 @@ namespace Tests
             MainController tall = Plant("高坚果", 2, 1);
             MainController a = Zombie("普通僵尸", 0, 0);
             MainController a2 = Zombie("普通僵尸", 0, 0.5f);
+            a.当前闪避率 = 0; // never hit
             MainController b = Zombie("普通僵尸", 4, 4.5f);
             MainController c = Zombie("普通僵尸", 4, 9);
             Play.Do("wait 8");
             Assert.False(mine);
             float blast = Resources.Load<RoleAbility>("RoleAbility/土豆雷").初始攻击力[0];
-            Assert.Equal(a.初始血量 - blast, a.当前血量);
+            Assert.Equal(a.初始血量, a.当前血量);
             Assert.Equal(a2.初始血量 - blast, a2.当前血量);
             a.当前血量 = a2.当前血量 = 0; // before they reach the house
             Assert.False(b);
@@ -150,10 +151,11 @@ namespace Tests
 
             MainController d = Zombie("普通僵尸", 3, 6);
             MainController e = Zombie("普通僵尸", 2, 6);
+            d.当前闪避率 = 0;
             MainController cherry = Plant("樱桃炸弹", 5, 2);
             Play.Do("wait 3");
             Assert.False(cherry);
-            Assert.True(d.当前血量 <= 0 || !d);
+            Assert.Equal(d.初始血量, d.当前血量);
             Assert.True(e.当前血量 <= 0 || !e);
             Play.NoErrors();
         }
