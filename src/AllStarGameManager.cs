@@ -249,17 +249,14 @@ public class AllStarGameManager : MonoBehaviour
     /// </summary>
     private GameObject RolePrefabList(string 当前角色)
     {
-        GameObject 返回角色;
-        返回角色 = null;
         for (int i = 0; i < RolePrefab.Length; i++)
         {
             if(RolePrefab[i].name == 当前角色)
             {
-                返回角色 = RolePrefab[i];
-                return 返回角色;
+                return RolePrefab[i];
             }
         }
-        return 返回角色;
+        return null;
     }
     private void 赋值给Text()
     {

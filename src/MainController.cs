@@ -1136,8 +1136,7 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
         // The area reach is the attack range plus 2. The air-capable versions and the PVZ versions
         // add 3. The enlarged value is also passed to the damage text.
         当前攻击范围 += 2f;
-        GameObject[] 影响目标 = new GameObject[0];
-        影响目标 = 找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360);
+        GameObject[] 影响目标 = 找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360);
         // Each target starts from the full values, so a dodge zeroes only its own hit.
         float 原攻击力 = 当前攻击力, 原击退力 = 击退力;
         for (int i = 0; i < 影响目标.Length; i++) {
@@ -1167,8 +1166,7 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
             return;
         }
         当前攻击范围 += 3f;
-        GameObject[] 影响目标 = new GameObject[0];
-        影响目标 = 找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360);
+        GameObject[] 影响目标 = 找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360);
         // Each target starts from the full values, so a dodge zeroes only its own hit.
         float 原攻击力 = 当前攻击力, 原击退力 = 击退力;
         for (int i = 0; i < 影响目标.Length; i++) {
@@ -1214,7 +1212,6 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
 
     // 普通子弹攻击
     protected void 普通子弹攻击(GameObject 子弹, GameObject 目标, float 当前攻击力, float 子弹速度, float 击退力, GameObject 生成点) {
-        float 子弹旋转角度 = Mathf.Atan((transform.position.y - 目标.transform.position.y) / (transform.position.x - 目标.transform.position.x));
         GameObject 克隆子弹 = PoolManager.Instance.GetObj(子弹);
         克隆子弹.transform.SetParent(其余物体列表物体.transform);
         克隆子弹.transform.position = 生成点.transform.position;
@@ -1234,7 +1231,6 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
 
     // 爆炸子弹攻击
     protected void 爆炸子弹攻击(GameObject 子弹, GameObject 目标, float 当前攻击力, float 子弹速度, float 击退力, GameObject 生成点, float 爆炸范围, GameObject[] 影响数组) {
-        float 子弹旋转角度 = Mathf.Atan((transform.position.y - 目标.transform.position.y) / (transform.position.x - 目标.transform.position.x));
         GameObject 克隆子弹 = PoolManager.Instance.GetObj(子弹);
         克隆子弹.transform.SetParent(其余物体列表物体.transform);
         克隆子弹.transform.position = 生成点.transform.position;
@@ -1253,7 +1249,6 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
     }
 
     protected void 冰冻子弹攻击(GameObject 子弹, GameObject 目标, float 当前攻击力, float 子弹速度, float 击退力, GameObject 生成点, float 持续时长) {
-        float 子弹旋转角度 = Mathf.Atan((transform.position.y - 目标.transform.position.y) / (transform.position.x - 目标.transform.position.x));
         GameObject 克隆子弹 = PoolManager.Instance.GetObj(子弹);
         克隆子弹.transform.SetParent(其余物体列表物体.transform);
         克隆子弹.transform.position = 生成点.transform.position;
@@ -1272,7 +1267,6 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
 
     // 抛射攻击
     protected void 普通抛物线子弹攻击(GameObject 子弹, GameObject 目标, float 当前攻击力, float 子弹速度, float 击退力, GameObject 生成点) {
-        float 子弹旋转角度 = Mathf.Atan((transform.position.y - 目标.transform.position.y) / (transform.position.x - 目标.transform.position.x));
         GameObject 克隆子弹 = PoolManager.Instance.GetObj(子弹);
         克隆子弹.transform.SetParent(其余物体列表物体.transform);
         克隆子弹.transform.position = 生成点.transform.position;
@@ -1333,8 +1327,7 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
     }
 
     protected void 恢复周围所有队友血量(GameObject 目标, GameObject[] 影响数组, float 当前范围, float 回复血量) {
-        GameObject[] 影响目标 = new GameObject[0];
-        影响目标 = 找到范围内的角色(目标, 影响数组, 当前范围, true);
+        GameObject[] 影响目标 = 找到范围内的角色(目标, 影响数组, 当前范围, true);
         for (int i = 0; i < 影响目标.Length; i++) {
             if (!影响目标[i].GetComponent<MainController>().die) {
                 影响目标[i].GetComponent<MainController>().当前血量 += 回复血量;
@@ -1350,8 +1343,7 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
 
     protected void 增加周围所有队友伤害(GameObject 目标, GameObject[] 影响数组, float 攻击力增益, float 当前范围, GameObject 临时特效预制体) {
         当前范围 += 2f;
-        GameObject[] 影响目标 = new GameObject[0];
-        影响目标 = 找到范围内的角色(目标, 影响数组, 当前范围, true);
+        GameObject[] 影响目标 = 找到范围内的角色(目标, 影响数组, 当前范围, true);
         for (int i = 0; i < 影响目标.Length; i++) {
             // Buffs go only to allies, other than self, that actually deal damage (first attack
             // slot above 0.1). Each buff lasts 2 seconds.
@@ -1363,8 +1355,7 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
 
     protected void 时间停止周围所有对手(GameObject 目标, GameObject[] 影响数组, float 时停秒数, float 当前范围, GameObject 临时特效预制体) {
         当前范围 += 2f;
-        GameObject[] 影响目标 = new GameObject[0];
-        影响目标 = 找到范围内的角色(目标, 影响数组, 当前范围, true);
+        GameObject[] 影响目标 = 找到范围内的角色(目标, 影响数组, 当前范围, true);
         for (int i = 0; i < 影响目标.Length; i++) {
             // Like the buff, time-stop skips units with no real attack; it lasts 时停秒数.
             if (影响目标[i] != gameObject && 影响目标[i].GetComponent<MainController>().当前攻击力.Length != 0 && 影响目标[i].GetComponent<MainController>().当前攻击力[0] > 0.1f) {
@@ -1524,8 +1515,7 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
             return;
         }
         当前攻击范围 += 3f;
-        GameObject[] 影响目标 = new GameObject[0];
-        影响目标 = PVZ找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360, 是否跨行, 向左);
+        GameObject[] 影响目标 = PVZ找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360, 是否跨行, 向左);
         // Each target starts from the full values, so a dodge zeroes only its own hit.
         float 原攻击力 = 当前攻击力, 原击退力 = 击退力;
         for (int i = 0; i < 影响目标.Length; i++) {
@@ -1555,8 +1545,7 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
             return;
         }
         当前攻击范围 += 3f;
-        GameObject[] 影响目标 = new GameObject[0];
-        影响目标 = PVZ找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360, 是否跨行, 向左);
+        GameObject[] 影响目标 = PVZ找到范围内的角色(目标, 影响数组, 当前攻击范围, 是否360, 是否跨行, 向左);
         // Each target starts from the full values, so a dodge zeroes only its own hit.
         float 原攻击力 = 当前攻击力, 原击退力 = 击退力;
         for (int i = 0; i < 影响目标.Length; i++) {

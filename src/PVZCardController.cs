@@ -161,13 +161,12 @@ public class PVZCardController : MonoBehaviour,IPointerEnterHandler,IPointerExit
         { 
             if (plant != null)
             {
-                float veryFarAway = 999999.0f;
                 if (Physics.Raycast(主摄像机.ScreenPointToRay(Input.mousePosition), out hit))
                 {
                     Vector3 clickPos = hit.point;
                     int index = GridManager.instance.GetGridIndexByMouse(hit.point);
-                    veryFarAway = Vector3.Distance(clickPos, GridManager.instance.GridList[index].Position);
-                    if (veryFarAway < 3.0f && !GridManager.instance.GridList[index].HavePlant)
+                    float distanceToCell = Vector3.Distance(clickPos, GridManager.instance.GridList[index].Position);
+                    if (distanceToCell < 3.0f && !GridManager.instance.GridList[index].HavePlant)
                     {
                         AudioManager.Instance.PlayEFAudio(GameManager.Instance.AudioConf.放植物[Random.Range(0, 2)]);
                         plantInGrid = Instantiate(plant, GridManager.instance.GridList[index].Position, Quaternion.identity, 角色列表物体.transform);

@@ -89,17 +89,15 @@ public class PVZZombieController : MonoBehaviour
     {
         if (line.Count > 0)
         {
-            int wzRange = Random.Range(0, line.Count);
-            GameObject zombie;
+            int lineIndex = Random.Range(0, line.Count);
             // Random x offset of 0 to 6 keeps zombies of one row from overlapping.
-            zombie = Instantiate(当前僵尸, ZombieBornPoint[line[wzRange]].transform.position + new Vector3(Random.Range(0, 6f), 0, 0), Quaternion.identity, transform);
+            GameObject zombie = Instantiate(当前僵尸, ZombieBornPoint[line[lineIndex]].transform.position + new Vector3(Random.Range(0, 6f), 0, 0), Quaternion.identity, transform);
             zombie.tag = "蓝队";
-            line.Remove(line[wzRange]);
+            line.Remove(line[lineIndex]);
         }
         else
         {
-            GameObject zombie;
-            zombie = Instantiate(当前僵尸, ZombieBornPoint[Random.Range(0, 5)].transform.position + new Vector3(Random.Range(0, 6f), 0, 0), Quaternion.identity, transform);
+            GameObject zombie = Instantiate(当前僵尸, ZombieBornPoint[Random.Range(0, 5)].transform.position + new Vector3(Random.Range(0, 6f), 0, 0), Quaternion.identity, transform);
             zombie.tag = "蓝队";
         }
     }

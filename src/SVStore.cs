@@ -64,7 +64,7 @@ public class SVStore : MonoBehaviour
     public void CloseUIRefresh(GameObject curUI) {
         curUI.SetActive(false);
         PoolManager.Instance.Clear();
-        SceneManager.LoadScene((SceneManager.GetActiveScene()).name);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
 
     public void StoreBuy() {

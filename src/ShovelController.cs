@@ -47,8 +47,6 @@ public class ShovelController : MonoBehaviour
         RaycastHit raycastHit;
         if (Physics.Raycast(主摄像机.ScreenPointToRay(Input.mousePosition), out raycastHit))
         {
-            Vector3 hitPoint = raycastHit.point;
-             
             // In SandBox the shovel removes units of either team. In Level it removes only placed
             // plants. Other modes ignore the click.
             switch (PVZGameManager.Instance.PVZGameMode)
