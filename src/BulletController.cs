@@ -52,10 +52,9 @@ public class BulletController : MonoBehaviour
         }
 
         子弹发射坐标 = transform.position;
-        击中 = false;
         攻击范围 = 2f;
         坐标偏移 = new Vector3(0f, 1f, 0f);
-        anim = gameObject.transform.GetChild(0).GetComponent<Animator>();
+        anim = transform.GetChild(0).GetComponent<Animator>();
         击中 = false;
         TriggerBool = false;
         // jumpTime sets the arc length for parabolaFly. The timer is reset here so a pooled bullet
@@ -380,11 +379,11 @@ public class BulletController : MonoBehaviour
         // The sprite child is mirrored by a 180° turn on y, and 朝向 records the side as +1 or -1
         // for the damage text.
         if (判断人物左右(目标坐标)) {
-            transform.GetChild(0).transform.localEulerAngles = new Vector3(0, 0, 0);
+            transform.GetChild(0).localEulerAngles = new Vector3(0, 0, 0);
             朝向 = 1;
         }
         else {
-            transform.GetChild(0).transform.localEulerAngles = new Vector3(0, -180, 0);
+            transform.GetChild(0).localEulerAngles = new Vector3(0, -180, 0);
             朝向 = -1;
         }
     }

@@ -73,14 +73,14 @@ public class CarController : MonoBehaviour {
 		if(!向左)
 		{
 			transform.position = Vector3.MoveTowards(transform.position,右边边界坐标,小车移动速度*Time.deltaTime);
-			transform.transform.localEulerAngles = new Vector3(0,0,0);
+			transform.localEulerAngles = new Vector3(0,0,0);
 			朝向 = 1f;
 		}
 		else
 		{
 			transform.position = Vector3.MoveTowards(transform.position,左边边界坐标,小车移动速度*Time.deltaTime);
 			// Going left turns it -180° about y, and 朝向 records the side as ±1.
-			transform.transform.localEulerAngles = new Vector3(0,-180,0);
+			transform.localEulerAngles = new Vector3(0,-180,0);
 			朝向 = -1f;
 		}
 	}

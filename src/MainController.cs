@@ -164,7 +164,6 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
         transform.GetComponent<NavMeshAgent>().enabled = true;
         // The agent must be enabled before its speed and stopping settings are applied in AI寻路初始化.
         nav = GetComponent<NavMeshAgent>();
-        transform.GetComponent<NavMeshAgent>().enabled = true;
         AI寻路初始化();
     }
     private void PVZ初始化() {
@@ -172,7 +171,7 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
         rig.useGravity = false;
         PVZ分配阵营();
         角色UI栏.SetActive(false);
-        SunList = GameObject.Find("SunList").gameObject;
+        SunList = GameObject.Find("SunList");
         transform.Find("影子").gameObject.SetActive(true);
     }
     /// <summary>
@@ -645,7 +644,7 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
             if (友方队名 == "蓝队") {
                 敌方队名 = "红队";
                 transform.tag = "蓝队";
-                transform.GetChild(0).transform.rotation = new Quaternion(0, -180, 0, 0);
+                transform.GetChild(0).rotation = new Quaternion(0, -180, 0, 0);
             }
         }
     }
@@ -661,7 +660,7 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
             if (transform.tag == "蓝队") {
                 友方队名 = "蓝队";
                 敌方队名 = "红队";
-                transform.GetChild(0).transform.rotation = new Quaternion(0, -180, 0, 0);
+                transform.GetChild(0).rotation = new Quaternion(0, -180, 0, 0);
             }
         }
     }
@@ -847,10 +846,10 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
     protected void 面向目标(GameObject 目标) {
         判断直线上是否有障碍(目标);
         if (判断人物左右(目标.transform.position)) {
-            transform.GetChild(0).transform.localEulerAngles = new Vector3(0, 0, 0);
+            transform.GetChild(0).localEulerAngles = new Vector3(0, 0, 0);
             朝向 = 1;
         } else {
-            transform.GetChild(0).transform.localEulerAngles = new Vector3(0, -180, 0);
+            transform.GetChild(0).localEulerAngles = new Vector3(0, -180, 0);
             朝向 = -1;
         }
     }
@@ -858,10 +857,10 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
     protected void 背对目标(GameObject 目标) {
         判断直线上是否有障碍(目标);
         if (判断人物左右(目标.transform.position)) {
-            transform.GetChild(0).transform.GetChild(0).transform.localEulerAngles = new Vector3(0, -180, 0);
+            transform.GetChild(0).GetChild(0).localEulerAngles = new Vector3(0, -180, 0);
             朝向 = 1;
         } else {
-            transform.GetChild(0).transform.GetChild(0).transform.localEulerAngles = new Vector3(0, 0, 0);
+            transform.GetChild(0).GetChild(0).localEulerAngles = new Vector3(0, 0, 0);
             朝向 = -1;
         }
     }
@@ -1098,9 +1097,9 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
                 }
                 // Lifesteal heals by the full attack value, capped at maximum health. It is
                 // skipped on a miss or for the 0.1 marker.
-                GetComponent<MainController>().当前血量 += 当前攻击力;
-                if (GetComponent<MainController>().当前血量 > GetComponent<MainController>().初始血量) {
-                    GetComponent<MainController>().当前血量 = GetComponent<MainController>().初始血量;
+                当前血量 += 当前攻击力;
+                if (当前血量 > 初始血量) {
+                    当前血量 = 初始血量;
                 }
                 伤害文字(gameObject, 当前攻击力, 当前攻击范围,true,0);
             }
@@ -1318,9 +1317,9 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
     protected void 恢复自身血量(float 回复血量) {
         // die is only set once health has dropped below zero. Health at exactly 0 can still heal.
         if (!die) {
-            GetComponent<MainController>().当前血量 += 回复血量;
-            if (GetComponent<MainController>().当前血量 > GetComponent<MainController>().初始血量) {
-                GetComponent<MainController>().当前血量 = GetComponent<MainController>().初始血量;
+            当前血量 += 回复血量;
+            if (当前血量 > 初始血量) {
+                当前血量 = 初始血量;
             }
             伤害文字(gameObject, 回复血量, 0, true,0);
         }
@@ -1449,10 +1448,10 @@ public class MainController : RoleAbilityController, IPointerDownHandler {
     // 面向目标
     protected void PVZ面向目标(bool 向左) {
         if (!向左) {
-            transform.GetChild(0).transform.localEulerAngles = new Vector3(0, 0, 0);
+            transform.GetChild(0).localEulerAngles = new Vector3(0, 0, 0);
             朝向 = 1;
         } else {
-            transform.GetChild(0).transform.localEulerAngles = new Vector3(0, -180, 0);
+            transform.GetChild(0).localEulerAngles = new Vector3(0, -180, 0);
             朝向 = -1;
         }
     }

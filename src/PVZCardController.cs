@@ -175,7 +175,7 @@ public class PVZCardController : MonoBehaviour,IPointerEnterHandler,IPointerExit
                         plantInGrid.GetComponent<MainController>().GridIndex = index;
                         GridManager.instance.GridList[index].HavePlant = true;
                         GridManager.instance.GridList[index].Plant.Add(plantInGrid);
-                        SunManager.instance.sunNum -= plant.transform.GetComponent<MainController>().role.PVZ价格;
+                        SunManager.instance.sunNum -= plant.GetComponent<MainController>().role.PVZ价格;
                         恢复初始值();
                     }
                 }

@@ -38,6 +38,6 @@ public class RoateCamera : MonoBehaviour
         Vector3 moveVector = v方向 + h方向;
         
         //主角的向摄像机方向进一步偏移，便是主角位置
-        gameObject.transform.Translate(moveVector.x, 0, moveVector.z);
+        transform.Translate(moveVector.x, 0, moveVector.z);
     }
 }
