@@ -42,9 +42,10 @@ public class GridManager : MonoBehaviour
         float minDis = Vector3.Distance(point, GridList[0].Position);
         for (int i = 1; i < GridList.Count; i++)
         {
-            if (Vector3.Distance(point, GridList[i].Position) < minDis)
+            float distance = Vector3.Distance(point, GridList[i].Position);
+            if (distance < minDis)
             {
-                minDis = Vector3.Distance(point, GridList[i].Position);
+                minDis = distance;
                 index = i;
             }
         }
